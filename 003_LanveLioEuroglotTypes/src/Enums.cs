@@ -36,7 +36,13 @@ public enum ConceptFilterStatus {
     CFSDejected,             // ... poor because of problems in concept discovering
     CFSFiltered,             // ... filtered successfull
     CFSInvalid,              // ... invalid in any way (e.g. bad length)
-    CFSAbsent                // ... absent (e.g. wordcard is empty)
+    CFSAbsent,               // ... absent (e.g. wordcard is empty)
+    NotDisabled = CFSNone,   // ... painted normally
+    ParentDisabled = 5,
+    Normal,
+    Manual,
+    Other,
+    World
 }
 
 #endregion
@@ -117,7 +123,8 @@ public enum Screens {
 
 public enum Sides {
     Source,
-    Target
+    Target,
+    ANAL
 };
 
 #endregion
@@ -149,7 +156,14 @@ public enum TransCode {
     None,               // this lets euroglot to try translation with transCode A first,
     A,                  // then transCodeB if no results were found,
     B,                  // and finally transCodeC if still no result.
-    C
+    C,
+    English,
+    Phonetic,
+    Translation,
+    IgnoreCaseAndDiacritics,
+    Canonical,
+    Australisch,
+    SIDE2
 };
 
 #endregion
@@ -161,7 +175,11 @@ public enum TranslationSelectResult {
     TSRFound,           // this tryout successfull
     TSRReGenerate,      // everything ok, repeat generation steps
     TSRExtendParse,     // extend limitation on parser tree depth
-    TSRReParse          // re-parse source sentence again
+    TSRReParse,         // re-parse source sentence again
+    BEST,
+    FILTERED,
+    AlwaysTranslate,
+    SelectedConceptSpecific
 };
 
 #endregion
