@@ -2,7 +2,6 @@ using System.Reflection;
 using LanveLio.Euroglot.Types;
 using System.IO;
 using System.Globalization;
-using euroglot;
 
 namespace LanveLio {
 	public class Generic {

@@ -184,13 +184,13 @@ namespace LanveLio.Automatic
         /// </summary>
         public void SetSafeSourceLanguage(int language)
         {
-            if (IsLangAvailable(language, Sides.parsable))
+            if (IsLangAvailable(language, Sides.Source))
             {
                 SourceLanguage = language;
             }
             else
             {
-                SourceLanguage = GetAnyAvailableLanguage(TargetLanguage, Sides.parsable);
+                SourceLanguage = GetAnyAvailableLanguage(TargetLanguage, Sides.Source);
             }
         }
 
@@ -200,13 +200,13 @@ namespace LanveLio.Automatic
         /// </summary>
         public void SetSafeTargetLanguage(int language)
         {
-            if (IsLangAvailable(language, Sides.generatable))
+            if (IsLangAvailable(language, Sides.Target))
             {
                 TargetLanguage = language;
             }
             else
             {
-                TargetLanguage = GetAnyAvailableLanguage(SourceLanguage, Sides.generatable);
+                TargetLanguage = GetAnyAvailableLanguage(SourceLanguage, Sides.Target);
             }
         }
 
@@ -280,11 +280,11 @@ namespace LanveLio.Automatic
             bool available = false;
 
             library.Lock();
-            if (side == Sides.parsable)
+            if (side == Sides.Source)
             {
                 available = automaticLibrary.CanParse(language);
             }
-            if (side == Sides.generatable)
+            if (side == Sides.Target)
             {
                 available = automaticLibrary.CanGenerate(language);
             }

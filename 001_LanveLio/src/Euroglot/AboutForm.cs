@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using LanveLio.Euroglot.Types;
 using System;
 using Microsoft.Win32;
-using euroglot;
 
 namespace LanveLio.Euroglot
 {

@@ -55,37 +55,37 @@ namespace LanveLio.Euroglot
 			this.medicalCheckBox.Enabled			= false;
 			this.technicalCheckBox.Enabled			= false;
             this.proverbCheckBox.Enabled = false;
-			if(library.RegCanUse(RegistrationPart.DICTIONARY_SUPPLEMENTS,(int)Supplements.TRADE))
+			if(library.RegCanUse(RegistrationPart.Supplement,(int)Supplements.Trade))
 			{
                 this.tradeCheckBox.Enabled = true;
 			}
 
-            if (library.RegCanUse(RegistrationPart.DICTIONARY_SUPPLEMENTS, (int)Supplements.LEGAL))
+            if (library.RegCanUse(RegistrationPart.Supplement, (int)Supplements.Legal))
 			{
                 this.legalCheckBox.Enabled = true;
 			}
 
-            if (library.RegCanUse(RegistrationPart.DICTIONARY_SUPPLEMENTS, (int)Supplements.MEDICAL))
+            if (library.RegCanUse(RegistrationPart.Supplement, (int)Supplements.Medical))
 			{
                 this.medicalCheckBox.Enabled = true;
 			}
 
-			if(library.RegCanUse(RegistrationPart.DICTIONARY_SUPPLEMENTS,(int)Supplements.CHEMICAL))
+			if(library.RegCanUse(RegistrationPart.Supplement,(int)Supplements.Chemical))
 			{
                 this.chemicalCheckBox.Enabled = true;
 			}
 
-            if (library.RegCanUse(RegistrationPart.DICTIONARY_SUPPLEMENTS, (int)Supplements.COMPUTECHNICAL))
+            if (library.RegCanUse(RegistrationPart.Supplement, (int)Supplements.Computechnical))
 			{
                 this.computechnicalCheckBox.Enabled = true;
 			}
 
-            if (library.RegCanUse(RegistrationPart.DICTIONARY_SUPPLEMENTS, (int)Supplements.TECHNICAL))
+            if (library.RegCanUse(RegistrationPart.Supplement, (int)Supplements.Technical))
 			{
                 this.technicalCheckBox.Enabled = true;
 			}
 
-            if (library.RegCanUse(RegistrationPart.DICTIONARY_SUPPLEMENTS, (int)Supplements.PROVERB))
+            if (library.RegCanUse(RegistrationPart.Supplement, (int)Supplements.Proverb))
 			{
                 this.proverbCheckBox.Enabled = true;
 			}
@@ -127,13 +127,13 @@ namespace LanveLio.Euroglot
             ArrayList supplements = config.ActiveSupplements;
             if (supplements == null) return;
 
-            this.chemicalCheckBox.Checked = supplements.Contains(Supplements.CHEMICAL);
-            this.computechnicalCheckBox.Checked = supplements.Contains(Supplements.COMPUTECHNICAL);
-            this.legalCheckBox.Checked = supplements.Contains(Supplements.LEGAL);
-            this.medicalCheckBox.Checked = supplements.Contains(Supplements.MEDICAL);
-            this.technicalCheckBox.Checked = supplements.Contains(Supplements.TECHNICAL);
-            this.tradeCheckBox.Checked = supplements.Contains(Supplements.TRADE);
-            this.proverbCheckBox.Checked = supplements.Contains(Supplements.PROVERB);
+            this.chemicalCheckBox.Checked = supplements.Contains(Supplements.Chemical);
+            this.computechnicalCheckBox.Checked = supplements.Contains(Supplements.Computechnical);
+            this.legalCheckBox.Checked = supplements.Contains(Supplements.Legal);
+            this.medicalCheckBox.Checked = supplements.Contains(Supplements.Medical);
+            this.technicalCheckBox.Checked = supplements.Contains(Supplements.Technical);
+            this.tradeCheckBox.Checked = supplements.Contains(Supplements.Trade);
+            this.proverbCheckBox.Checked = supplements.Contains(Supplements.Proverb);
 		}
 
         private void SaveSettings()
@@ -160,13 +160,13 @@ namespace LanveLio.Euroglot
             // A box disabled for lack of a licence can still be checked from a previously saved
             // setting, and its value is written back unchanged here. For example, a saved TRADE
             // stays saved after the TRADE licence lapses.
-            InsertIntoListIf(supplements, Supplements.CHEMICAL, this.chemicalCheckBox.Checked);
-            InsertIntoListIf(supplements, Supplements.COMPUTECHNICAL, this.computechnicalCheckBox.Checked);
-            InsertIntoListIf(supplements, Supplements.LEGAL, this.legalCheckBox.Checked);
-            InsertIntoListIf(supplements, Supplements.MEDICAL, this.medicalCheckBox.Checked);
-            InsertIntoListIf(supplements, Supplements.TECHNICAL, this.technicalCheckBox.Checked);
-            InsertIntoListIf(supplements, Supplements.TRADE, this.tradeCheckBox.Checked);
-            InsertIntoListIf(supplements, Supplements.PROVERB, this.proverbCheckBox.Checked);
+            InsertIntoListIf(supplements, Supplements.Chemical, this.chemicalCheckBox.Checked);
+            InsertIntoListIf(supplements, Supplements.Computechnical, this.computechnicalCheckBox.Checked);
+            InsertIntoListIf(supplements, Supplements.Legal, this.legalCheckBox.Checked);
+            InsertIntoListIf(supplements, Supplements.Medical, this.medicalCheckBox.Checked);
+            InsertIntoListIf(supplements, Supplements.Technical, this.technicalCheckBox.Checked);
+            InsertIntoListIf(supplements, Supplements.Trade, this.tradeCheckBox.Checked);
+            InsertIntoListIf(supplements, Supplements.Proverb, this.proverbCheckBox.Checked);
 
             // Assigning the same list back still goes through the property setter, which keeps the
             // write path the same whether the list was just created or reused.

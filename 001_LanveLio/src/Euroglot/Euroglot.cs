@@ -9,9 +9,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Threading;
 
-using LanveLio.Euroglot.Grammar;
-using LanveLio.Euroglot.Grid;
-using LanveLio.Euroglot.Thesaurus;
 using LanveLio.Euroglot.Types;
 
 namespace LanveLio.Euroglot
@@ -191,7 +188,7 @@ namespace LanveLio.Euroglot
 				return;
 			}
 
-			Library.LoadSupplement(Types.Supplements.grammarAutomatic);
+			Library.LoadSupplement(Types.Supplements.Automatic);
 
 			automaticLibrary.SetCGPath(Application.StartupPath);
 

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using LanveLio.Euroglot.Types;
 using System.Diagnostics;
-using OfficeLink;
-using LanveLio.Euroglot.Governing;
 using System.Reflection;
 using LanveLio.Euroglot.Properties;
 

@@ -3,9 +3,9 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Diagnostics;
 using System.ComponentModel;
-using LanveLio.Egels;
 using LanveLio.Euroglot.Properties;
 using LanveLio.Euroglot.EuroglotGrid;
+using LanveLio.OfficeLink;
 
 namespace LanveLio.Euroglot
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Printing;
-using LanveLio.Egels;
 using LanveLio.Euroglot.Types;
 using LanveLio.Euroglot.EuroglotGrid;
 using LanveLio.Euroglot.Properties;

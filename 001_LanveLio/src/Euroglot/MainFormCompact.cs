@@ -32,7 +32,7 @@ namespace LanveLio.Euroglot
                 text = surroundingsComboBox.Text;
             else
                 text = inputTextBox.Text;
-            this.Lookup(text, true, true);
+            this.Lookup(text, true, true, -1);
         }
 
 
@@ -72,7 +72,7 @@ namespace LanveLio.Euroglot
 
         private void surroundingsComboBox_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            this.Lookup((string)surroundingsComboBox.SelectedItem, false, true);
+            this.Lookup((string)surroundingsComboBox.SelectedItem, false, true, -1);
         }
 
         private void MainFormCompact_Cleared(object sender, EventArgs e)

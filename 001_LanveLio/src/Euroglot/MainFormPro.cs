@@ -53,14 +53,14 @@ namespace LanveLio.Euroglot
 
 			lookupLayoutPanel.Controls.Add(surroundingsComboBox, 1,0);
 			
-			gridMenu.AddSeparator();
+			gridMenu.AddSeparator(null);
 			// The texts passed here are resource keys; TranslateCaptions replaces them with
 			// translated captions. Both concept items share one handler.
-			useThisConceptMenuItem=gridMenu.AddMenuItem("gebruikDitConcept", null, new EventHandler(useThisConcept_Click));
-			useThisConceptAnywaysMenuItem=gridMenu.AddMenuItem("gebruikDitConceptToch", null, new EventHandler(useThisConcept_Click));
-			breakThisIdiomMenuItem=gridMenu.AddMenuItem("gebruikDitIdioomNiet", null, new EventHandler(breakThisIdiom_Click));
-			useThisTranslationMenuItem=gridMenu.AddMenuItem("gebruikDezeVertaling", null, new EventHandler(useThisTranslation_Click));
-			alwaysUseThisTranslationMenuItem=gridMenu.AddMenuItem("gebruikDezeVertalingAltijd", null, new EventHandler(alwaysUseThisTranslation_Click));
+			useThisConceptMenuItem=gridMenu.AddMenuItem("gebruikDitConcept", null, new EventHandler(useThisConcept_Click), null);
+			useThisConceptAnywaysMenuItem=gridMenu.AddMenuItem("gebruikDitConceptToch", null, new EventHandler(useThisConcept_Click), null);
+			breakThisIdiomMenuItem=gridMenu.AddMenuItem("gebruikDitIdioomNiet", null, new EventHandler(breakThisIdiom_Click), null);
+			useThisTranslationMenuItem=gridMenu.AddMenuItem("gebruikDezeVertaling", null, new EventHandler(useThisTranslation_Click), null);
+			alwaysUseThisTranslationMenuItem=gridMenu.AddMenuItem("gebruikDezeVertalingAltijd", null, new EventHandler(alwaysUseThisTranslation_Click), null);
                         automaticForm = null;
 		}
 		
@@ -117,7 +117,7 @@ namespace LanveLio.Euroglot
 			base.LicensesChanged ();
 			// The automatic form menu follows the license; an open form is told of the change as
 			// well.
-			bool canUse=library.RegCanUse(RegistrationPart.AutoTranslation_Key);
+			bool canUse=library.RegCanUse(RegistrationPart.Automatic);
 			automaticFormMenuItem.Enabled=canUse;
 			if (automaticForm!=null) automaticForm.LicensesChanged();
 		}
@@ -661,7 +661,7 @@ namespace LanveLio.Euroglot
 
 		private void MainFormPro_Load(object sender, EventArgs e)
 		{
-			bool canUse=library.RegCanUse(RegistrationPart.AutoTranslation_Key);
+			bool canUse=library.RegCanUse(RegistrationPart.Automatic);
 			automaticFormMenuItem.Enabled=canUse;
 			// The automatic form opens at start only when the setting asks for it and the license
 			// allows it.

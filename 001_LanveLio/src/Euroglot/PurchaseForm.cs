@@ -229,7 +229,7 @@ namespace LanveLio.Euroglot
         private void UpdateExpires()
         {
             int days = library.RegCodeExpires();
-            bool showDays = config.ShowExpiresDays;
+            int showDays = config.ShowExpiresDays;
 
             if (days < 0)
             {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using LanveLio.Euroglot.Types;
-using euroglot;
 
 namespace LanveLio.Euroglot
 {

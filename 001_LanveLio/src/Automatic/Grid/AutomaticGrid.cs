@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 
-using LanveLio.Automatic.Object;
 using LanveLio.Automatic.Grid;
 using LanveLio.Euroglot.Types;
 

@@ -104,7 +104,7 @@ namespace LanveLio.Automatic.Grid {
             InitializeComponent();
             linesInSentence = new List<int>();
             emptyLines = new List<int>();
-            activeSegment = AutomaticGridContentData.ActiveSegment.HandleData;
+            activeSegment = AutomaticGridContentData.ActiveSegment.Source;
             displayAs = GridDisplayType.none;
 
             this.BackColor = System.Drawing.Color.FromKnownColor(KnownColor.Window);
@@ -240,7 +240,7 @@ namespace LanveLio.Automatic.Grid {
                             linesInSentence.Add(1);
                         }
                     }
-                    else if (displayAs == GridDisplayType.FitWindowWidth) {
+                    else if (displayAs == GridDisplayType.WordWrap) {
                         // Wrapping uses the control width, and this same value is the starting
                         // point for the scroll width further down.
                         width = this.Width;
@@ -804,7 +804,7 @@ namespace LanveLio.Automatic.Grid {
             }
             if (selectedWord.Group != null) {
                 List<AutomaticWordData> compWords = selectedWord.Group.source;
-                if (activeSegment == AutomaticGridContentData.ActiveSegment.HandleTranslation) {
+                if (activeSegment == AutomaticGridContentData.ActiveSegment.Target) {
                     compWords = selectedWord.Group.target;
                 }
                 foreach (AutomaticWordData compWord in compWords) {
@@ -821,7 +821,7 @@ namespace LanveLio.Automatic.Grid {
         }
         private void DrawLinkSelectedWordBounds(Graphics g, RectangleF bounds) {
             List<AutomaticWordData> compWords = selectedWord.Group.source;
-            if (activeSegment == AutomaticGridContentData.ActiveSegment.HandleTranslation) {
+            if (activeSegment == AutomaticGridContentData.ActiveSegment.Target) {
                 compWords = selectedWord.Group.target;
             }
             foreach (AutomaticWordData compWord in compWords) {
@@ -835,7 +835,7 @@ namespace LanveLio.Automatic.Grid {
             }
             if (hoveredWord.Group  != null) {
                 List<AutomaticWordData> compWords = hoveredWord.Group.source;
-                if (activeSegment == AutomaticGridContentData.ActiveSegment.HandleTranslation) {
+                if (activeSegment == AutomaticGridContentData.ActiveSegment.Target) {
                     compWords = hoveredWord.Group.target;
                 }
                 foreach (AutomaticWordData compWord in compWords) {
@@ -864,7 +864,7 @@ namespace LanveLio.Automatic.Grid {
                 return;
             }
             List<AutomaticWordData> compWords = highlightedWord.Group.source;
-            if (activeSegment == AutomaticGridContentData.ActiveSegment.HandleTranslation) {
+            if (activeSegment == AutomaticGridContentData.ActiveSegment.Target) {
                 compWords = highlightedWord.Group.target;
             }
             foreach (AutomaticWordData compWord in compWords) {
@@ -1161,7 +1161,7 @@ namespace LanveLio.Automatic.Grid {
         }
         private bool DisplayAsUsesWordWrap { 
             get {
-                if (displayAs == GridDisplayType.FitWindowWidth) {
+                if (displayAs == GridDisplayType.WordWrap) {
                     return true;
                 }
                 else if (displayAs == GridDisplayType.SeparateSentences) {

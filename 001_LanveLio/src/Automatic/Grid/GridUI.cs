@@ -224,7 +224,7 @@ namespace LanveLio.Automatic.Grid
             if (this.Remarks.Count != 0)
             {
                 LanveLio.Euroglot.Types.AutomaticLineRemark.RemarkType rt =
-                                    LanveLio.Euroglot.Types.AutomaticLineRemark.RemarkType.RTEmpty;
+                                    LanveLio.Euroglot.Types.AutomaticLineRemark.RemarkType.None;
                 foreach (LanveLio.Euroglot.Types.AutomaticLineRemark remark in this.Remarks)
                 {
                     // Only the highest RemarkType among the remarks chooses the icon, so it relies
@@ -232,19 +232,19 @@ namespace LanveLio.Automatic.Grid
                     if (remark.Type > rt)
                         rt = remark.Type;
                 }
-                if (rt > LanveLio.Euroglot.Types.AutomaticLineRemark.RemarkType.RTEmpty)
+                if (rt > LanveLio.Euroglot.Types.AutomaticLineRemark.RemarkType.None)
                 {
                     switch (rt)
                     {
-                        case LanveLio.Euroglot.Types.AutomaticLineRemark.RemarkType.RTHelp:
+                        case LanveLio.Euroglot.Types.AutomaticLineRemark.RemarkType.Help:
                             this.remarksImage = new Bitmap(LanveLio.Generic.GetEmbeddedFile(
                                         "LanveLio.Euroglot.Resources.Help.png"));
                             break;
-                        case LanveLio.Euroglot.Types.AutomaticLineRemark.RemarkType.RTError:
+                        case LanveLio.Euroglot.Types.AutomaticLineRemark.RemarkType.Error:
                             this.remarksImage = new Bitmap(LanveLio.Generic.GetEmbeddedFile(
                                         "LanveLio.Euroglot.Resources.Error.png"));
                             break;
-                        case LanveLio.Euroglot.Types.AutomaticLineRemark.RemarkType.RTWarning:
+                        case LanveLio.Euroglot.Types.AutomaticLineRemark.RemarkType.Warning:
                             this.remarksImage = new Bitmap(LanveLio.Generic.GetEmbeddedFile(
                                         "LanveLio.Euroglot.Resources.WarningHS.png"));
                             break;

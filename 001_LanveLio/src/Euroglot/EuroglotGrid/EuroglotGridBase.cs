@@ -9,7 +9,6 @@ using System.Drawing.Imaging;
 using System.ComponentModel;
 using LanveLio.Euroglot.Types;
 using System.Threading;
-using LanveLio.EgAutomaticLibrary;
 
 
 namespace LanveLio.Euroglot.EuroglotGrid
