@@ -21,6 +21,12 @@ namespace LanveLio.OfficeLink
 
 
 		#region Constructors
+		private WordLink( m.Application a ) : base( a )
+		{
+			currentApplication = OfficeApps.Word;
+			applicationName = "OpusApp";
+			documents = new List<m.Document>();
+		}
 		#endregion
 
 		#region Factories
@@ -351,15 +357,15 @@ namespace LanveLio.OfficeLink
 				list.AddRange( scanner.Scan() );
 				scanner = new LayoutScanner(item, LayoutType.FontSize);
 				list.AddRange( scanner.Scan() );
-				scanner = new LayoutScanner(item, LayoutType.Foreground);
+				scanner = new LayoutScanner(item, LayoutType.FontType);
 				list.AddRange( scanner.Scan() );
 				scanner = new LayoutScanner(item, LayoutType.SmallCaps);
 				list.AddRange( scanner.Scan() );
-				scanner = new LayoutScanner(item, LayoutType.Highlight);
+				scanner = new LayoutScanner(item, LayoutType.HighlightColorIndex);
 				list.AddRange( scanner.Scan() );
-				scanner = new LayoutScanner(item, LayoutType.ForegroundColor);
+				scanner = new LayoutScanner(item, LayoutType.FontColor);
 				list.AddRange( scanner.Scan() );
-				scanner = new LayoutScanner(item, LayoutType.ForegroundColorIndex);
+				scanner = new LayoutScanner(item, LayoutType.FontColorIndex);
 				list.AddRange( scanner.Scan() );
 				// Scanners report absolute document positions; shifting by -item.Start makes the
 				// list relative to the range, so position 0 is the range's first character.
@@ -451,21 +457,21 @@ namespace LanveLio.OfficeLink
 				case LayoutType.SmallCaps:
 					duplicate.Font.SmallCaps = TrueValue;
 					break;
-				case LayoutType.Highlight:
+				case LayoutType.HighlightColorIndex:
 					if ( element is ColorLayoutElement )
 					{
 						ColorLayoutElement f = element as ColorLayoutElement;
 						duplicate.HighlightColorIndex = (m.WdColorIndex) f.Color;
 					}
 					break;
-				case LayoutType.ForegroundColor:
+				case LayoutType.FontColor:
 					if ( element is ColorLayoutElement )
 					{
 						ColorLayoutElement f = element as ColorLayoutElement;
 						duplicate.Font.Color = (m.WdColor) f.Color;
 					}
 					break;
-				case LayoutType.ForegroundColorIndex:
+				case LayoutType.FontColorIndex:
 					if ( element is ColorLayoutElement )
 					{
 						ColorLayoutElement f = element as ColorLayoutElement;
@@ -575,7 +581,7 @@ namespace LanveLio.OfficeLink
 			}
 
 			/// <summary>
-			/// Rebuilds the sentence offsets from the currently selected document. A null document,
+			/// Rebuilds the sentence offsets from the selected document, else Word's active one. A null document,
 			/// or Selection mode with no selection, leaves Count at 0.
 			/// </summary>
 			public void Set( WordLink wordLink, WordLinkSentencesFrom f=WordLinkSentencesFrom.Document )
@@ -585,7 +591,7 @@ namespace LanveLio.OfficeLink
 
 				sentenceCount = 0;
 
-				document = link.selectedDocument;
+				document = link.selectedDocument ?? link.app.ActiveDocument;
 			
 				if (null == document)
 					return;

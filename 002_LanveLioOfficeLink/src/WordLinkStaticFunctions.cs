@@ -403,7 +403,7 @@ namespace LanveLio.OfficeLink
 		public override LayoutElement NewLayoutElement(int start, int end,
 			IComparable value)
 		{
-			return new ColorLayoutElement(LayoutType.HighlightColor, start,
+			return new ColorLayoutElement(LayoutType.HighlightColorIndex, start,
 				end - start, (int)value);
 		}
 		#endregion
@@ -540,7 +540,7 @@ namespace LanveLio.OfficeLink
 				case LayoutType.FontSize: scan = new FontSizeScan(); break;
 				case LayoutType.FontType: scan = new FontTypeScan(); break;
 				case LayoutType.SmallCaps: scan = new SmallCapsScan(); break;
-				case LayoutType.HighlightColor: scan = new HighlightColorScan(); break;
+				case LayoutType.HighlightColorIndex: scan = new HighlightColorScan(); break;
 				case LayoutType.FontColor: scan = new FontColorScan(); break;
 				case LayoutType.FontColorIndex: scan = new FontColorIndexScan(); break;
 				default: scan = null; break;
