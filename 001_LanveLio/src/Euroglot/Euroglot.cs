@@ -500,10 +500,11 @@ namespace LanveLio.Euroglot
 				{
 					splashScreen.UpdateStatusLabel("Fetching licenses...");
 				}
-				// Busy-waits with a 100 ms poll until the queue drains. If this runs on the thread
-				// that handles RunWorkerCompleted, the wait cannot finish.
+				// Waits with a 100 ms poll until the queue drains, handling this thread's messages,
+				// since RunWorkerCompleted may be posted to it.
 				while (!checkedLicensesOnServer)
 				{
+					Application.DoEvents();
 					Thread.Sleep(100);
 				}
 			}
@@ -571,9 +572,10 @@ namespace LanveLio.Euroglot
 			splashScreenThread.Name = "SplashScreenThread";
 			splashScreenThread.Start();
 
-			// The re-invocations in, for example, UpdateTextLabel will probably not work if the SplashScreen hasn't started.
+			// The re-invocations in, for example, UpdateTextLabel need the SplashScreen on the screen.
 			while (!splashScreenThread.IsAlive)
 				System.Threading.Thread.Sleep(100);
+			SplashScreen.WaitUntilShown();
 		}
 
 		private static SplashScreen splashScreen = null;

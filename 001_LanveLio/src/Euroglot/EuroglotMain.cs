@@ -162,12 +162,16 @@ namespace LanveLio.Euroglot
 			}
 			catch(Exception ex)
 			{
-				// Failures for these serializer assemblies are expected and return null quietly,
+				// Failures for these serializer assemblies and Mono's optional UI Automation bridge are
+				// expected and return null quietly,
 				// so no error dialog appears for them.
 				if(subargs[0].CompareTo("mscorlib.XmlSerializers") == 0)
 					return null;
 
 				if(subargs[0].CompareTo("System.XmlSerializers") == 0)
+					return null;
+
+				if(subargs[0].CompareTo("UIAutomationWinforms") == 0)
 					return null;
 
                 Euroglot.ShowError(String.Format("An error loading an Assembly has occured. {0} on {1}.\n\r\n\rAssembly information: {2}\n\r\n\rException information: {3}\n\r\n\rStack Trace:\n\r{4}\n\r",
