@@ -29,9 +29,30 @@ namespace LanveLio.Tests
         public static void LoadConfigAndEngine()
         {
             Euroglot.Euroglot.LoadConfig();
+            // Each test starts from the default settings, with English screen texts.
+            Euroglot.Euroglot.Configuration.Reset();
+            Euroglot.Euroglot.Configuration.ScreenLanguage = 1;
             Euroglot.Euroglot.Library = CreateEngine();
             Euroglot.Euroglot.Library.ScreenLanguage = Euroglot.Euroglot.Configuration.ScreenLanguage;
             Euroglot.Euroglot.Reg = Registration.Instance();
+        }
+
+        /// <summary>
+        /// Behind the licence wall: the configuration and engine as the start creates them, the
+        /// languages set directly on the engine, then the main window as RunMainForm builds it.
+        /// </summary>
+        public static MainFormPro CreateMainForm(int source = 1, int target = 3)
+        {
+            LoadConfigAndEngine();
+            Euroglot.Euroglot.Library.SourceLanguage = source;
+            Euroglot.Euroglot.Library.TargetLanguage = target;
+            Euroglot.Euroglot.UpdateLanguageCaptions();
+            MainFormPro mainForm = new MainFormPro();
+            typeof(Euroglot.Euroglot).GetField("mainForm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, mainForm);
+            mainForm.PreLoad();
+            mainForm.Show();
+            System.Windows.Forms.Application.DoEvents();
+            return mainForm;
         }
     }
 }
