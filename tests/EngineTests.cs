@@ -119,7 +119,8 @@ namespace LanveLio.Tests
             Assert.Equal("walked", texts[values.CenterWord + 1]);
 
             values = lib.GetSurroundings("bx", Dbs());
-            Assert.Equal("go for a walk", values[values.CenterWord].Text);
+            Assert.Equal("bx", values[values.CenterWord].Text);
+            Assert.Equal("go for a walk", values[values.CenterWord + 1].Text);
             Assert.Null(lib.GetSurroundings("walk", null));
         }
 

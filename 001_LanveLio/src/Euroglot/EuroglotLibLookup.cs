@@ -180,7 +180,14 @@ namespace LanveLio.Euroglot
 						center = entries.FindIndex(delegate(string entry) { return string.CompareOrdinal(Fold(entry), folded) >= 0; });
 						if (center < 0)
 						{
-							center = entries.Count - 1;
+							center = entries.Count;
+						}
+						// A text that is no entry, not even apart from case and diacritics, takes its
+						// own place among its neighbours: the program looks up the centre word, and
+						// an unknown word must find nothing.
+						if (center == entries.Count || Fold(entries[center]) != folded)
+						{
+							entries.Insert(center, text.Trim());
 						}
 					}
 					int first = Math.Max(0, center - SURROUNDINGS_RADIUS);

@@ -83,6 +83,9 @@ namespace LanveLio.Euroglot
             // creates the grid menu items hidden below. Both must come after InitializeComponent.
             InitializeComponent();
             InitializeSharedComponents();
+            // Keeps the status bar's height while the attributes text is empty, so the content
+            // panel is not laid out over it.
+            statusStrip.AutoSize = false;
             AddMenuItems();
 
 			Cleared += new EventHandler(MainFormBase_Cleared);
@@ -1044,9 +1047,10 @@ namespace LanveLio.Euroglot
 				return;
 			}
 			currentLookupData = lookupData;
-			// A repeated lookup keeps the current concept and left focus. A new lookup starts at
-			// concept 0 with no focus. The right focus is always recomputed.
-			if (!lookupAgain) {
+			// A repeated lookup keeps the current concept and left focus, unless it found fewer
+			// concepts. A new lookup starts at concept 0 with no focus. The right focus is always
+			// recomputed.
+			if (!lookupAgain || Concept >= lookupData.Concepts) {
 				Concept = 0;
 				leftFocus = -1;
 			}

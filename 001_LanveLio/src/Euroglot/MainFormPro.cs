@@ -252,11 +252,18 @@ namespace LanveLio.Euroglot
 						}
 					}
 				}
+				// The recognised forms are those of a source word, so the source word's window
+				// (morphForm) is the one to show, also when a translation was active.
+				if (samesies==false) ActiveGrid=MainFormGrid.Left;
 				if (samesies==false && HasMorphology())
 				{
 					ShowMorphology();
-					// update the morphology, as there may already be a cached copy of the morphology
-					morphForm.SelectWords(morphWordsList[Concept]);
+					// update the morphology, as there may already be a cached copy of the morphology;
+					// the lookup items are lemmas, not concepts: select those of the shown word
+					foreach (LookupItem item in morphWordsList)
+					{
+						if (item.lemma==GetActiveGridWord().Text) morphForm.SelectWords(item);
+					}
 				}
 			}
 		}
@@ -767,8 +774,6 @@ namespace LanveLio.Euroglot
 			// 
 			// MainFormPro
 			// 
-			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.ClientSize = new System.Drawing.Size(596, 427);
 			this.Name = "MainFormPro";
 			this.Text = "";
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainFormPro_FormClosed);

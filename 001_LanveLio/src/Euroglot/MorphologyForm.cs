@@ -470,10 +470,9 @@ namespace LanveLio.Euroglot
                 return;
             }
 
-            // SelectedIndex is -1 when nothing is selected; this check does not exclude that
-            // value.
+            // SelectedIndex is -1 when nothing is selected (a right-click on empty space).
             int index = morphFormsListBox.SelectedIndex;
-            if (index < morphFormIndexes.Count)
+            if (index >= 0 && index < morphFormIndexes.Count)
             {
                 morphGrid.CurrentIndex = morphFormIndexes[index];
             }
