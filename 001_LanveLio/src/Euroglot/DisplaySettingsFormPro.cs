@@ -113,10 +113,6 @@ namespace LanveLio.Euroglot
             this.settingsTabControl.Controls.Add(this.automaticTabPage);
             this.settingsTabControl.Controls.Add(this.readingScreenTabPage);
             this.settingsTabControl.Controls.Add(this.speachTabPage);
-            this.settingsTabControl.Controls.SetChildIndex(this.speachTabPage, 0);
-            this.settingsTabControl.Controls.SetChildIndex(this.readingScreenTabPage, 0);
-            this.settingsTabControl.Controls.SetChildIndex(this.automaticTabPage, 0);
-            this.settingsTabControl.Controls.SetChildIndex(this.morphologyTabPage, 0);
             // 
             // popupMorphCheckBox
             // 
@@ -480,9 +476,7 @@ namespace LanveLio.Euroglot
 			switch(chapter) {
 				case Chapter.AUTOMATIC:
 					// These indices assume the base class puts three tab pages ahead of the ones
-					// added here, with the automatic page following them. Reordering the
-					// SetChildIndex calls in InitializeComponent or the base tabs makes this
-					// select the wrong page.
+					// added here, with the automatic page following them.
 					this.settingsTabControl.SelectedIndex = 3;
 					return true;
 				case Chapter.READINGSCREEN:

@@ -736,9 +736,8 @@ namespace LanveLio.Euroglot
 
 			helpFilePath = HelpFilePaths[SelectedHelpIndex];
 
-			// The check uses the relative name, which resolves against the current directory,
-			// while ShowHelp opens the file under StartupPath.
-			if (File.Exists(helpFilePath))
+			// The files are checked where ShowHelp opens them: under StartupPath.
+			if (File.Exists(Application.StartupPath + "\\" + helpFilePath))
 			{
 				ShowHelp(parent, helpFilePath, chapter);
 			}
@@ -746,7 +745,7 @@ namespace LanveLio.Euroglot
 			{
 				helpFilePath = HelpFilePaths[EnglishIndex];
 
-				if (File.Exists(helpFilePath))
+				if (File.Exists(Application.StartupPath + "\\" + helpFilePath))
 				{
 					ShowHelp(parent, helpFilePath, chapter);
 				}
@@ -755,7 +754,7 @@ namespace LanveLio.Euroglot
 					foreach (string s in HelpFilePaths)
 					{
 						helpFilePath = s;
-						if (File.Exists(helpFilePath))
+						if (File.Exists(Application.StartupPath + "\\" + helpFilePath))
 						{
 							ShowHelp(parent, helpFilePath, chapter);
 							return;
