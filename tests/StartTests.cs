@@ -20,7 +20,8 @@ namespace LanveLio.Tests
         public void StartEndsAtTheLicenceWall(string orderNr)
         {
             List<string> shown = new List<string>();
-            HashSet<Form> answered = new HashSet<Form>();
+            // Windows left open by earlier tests are not part of the start.
+            HashSet<Form> answered = new HashSet<Form>(Application.OpenForms.Cast<Form>());
             bool done = false;
             Thread user = new Thread(() =>
             {
