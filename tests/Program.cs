@@ -54,5 +54,30 @@ namespace LanveLio.Tests
             System.Windows.Forms.Application.DoEvents();
             return mainForm;
         }
+
+        /// <summary>
+        /// The main window, then the automatic module as Euroglot.InitAutomaticLibrary creates it
+        /// (after a form exists: under Mono its Timer needs one) with its rules loaded, the automatic
+        /// pair set as AutomaticForm.LoadSettings sets it behind its RegCanUse check, and the window
+        /// opened as Tools > Automatic opens it (MainFormPro.ShowAutomatic).
+        /// </summary>
+        public static Automatic.AutomaticForm CreateAutomaticForm(int source = 1, int target = 3)
+        {
+            MainFormPro mainForm = CreateMainForm(source, target);
+            Euroglot.Euroglot.InitAutomaticLibrary();
+            for (int i = 0; i < 100 && !Euroglot.Euroglot.automaticCode.RulesAreLoaded; i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                System.Windows.Forms.Application.DoEvents();
+            }
+            Euroglot.Euroglot.Configuration.AutomaticSourceLanguage = source;
+            Euroglot.Euroglot.Configuration.AutomaticTargetLanguage = target;
+            Euroglot.Euroglot.automaticCode.SetSafeSourceLanguage(Euroglot.Euroglot.Configuration.AutomaticSourceLanguage);
+            Euroglot.Euroglot.automaticCode.SetSafeTargetLanguage(Euroglot.Euroglot.Configuration.AutomaticTargetLanguage);
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(MainFormPro).GetMethod("ShowAutomatic", flags).Invoke(mainForm, null);
+            System.Windows.Forms.Application.DoEvents();
+            return (Automatic.AutomaticForm)typeof(MainFormPro).GetField("automaticForm", flags).GetValue(mainForm);
+        }
     }
 }

@@ -71,7 +71,7 @@ namespace LanveLio.Automatic
 
         public bool CanTranslate(int src, int tgt)
         {
-            return CanParse(src) && CanGenerate(tgt) && src != tgt;
+            return CanParse(src) && CanGenerate(tgt);
         }
 
         #endregion

@@ -286,6 +286,16 @@ namespace LanveLio.Automatic
                     {
                         types.Add(type);
                     }
+                    // A word typed with other capitals (at the start of a sentence) gets the
+                    // dictionary's spelling as its source, so the main window's strict search
+                    // finds it.
+                    foreach (EuroglotWord word in view.Source[i])
+                    {
+                        if (string.Compare(word.Text, text, StringComparison.OrdinalIgnoreCase) == 0)
+                        {
+                            segment.Sources[0] = word.Text;
+                        }
+                    }
                 }
                 foreach (LookupItem item in items)
                 {
@@ -530,21 +540,25 @@ namespace LanveLio.Automatic
         }
 
         /// <summary>
-        /// Rules out the concept for this sentence; an expression with no concept left is no
-        /// longer used, so its words are translated one by one.
+        /// "Don't use this idiom": rules out, for this sentence, every concept of the expression
+        /// that has the concept, so the expression is no longer used and its words are translated
+        /// one by one.
         /// </summary>
         public void FilterIdiom(int conceptID)
         {
             foreach (AutomaticSegment segment in AllSegments())
             {
-                if (segment.GetConceptIDs().Contains(conceptID) && !segment.ManualFiltered.Contains(conceptID))
+                if (segment.GetConceptIDs().Contains(conceptID))
                 {
-                    segment.ManualFiltered.Add(conceptID);
-                    if (segment.SelectedConceptID == conceptID)
+                    foreach (int id in segment.GetConceptIDs())
                     {
-                        segment.SelectedConceptID = -1;
-                        segment.SelectedFocusNr = -1;
+                        if (!segment.ManualFiltered.Contains(id))
+                        {
+                            segment.ManualFiltered.Add(id);
+                        }
                     }
+                    segment.SelectedConceptID = -1;
+                    segment.SelectedFocusNr = -1;
                 }
             }
         }

@@ -93,10 +93,9 @@ namespace LanveLio.Automatic
             automaticMutexThread = new Thread(automaticMutexThreadDelegate);
             automaticMutexThread.Name = "AutomaticMutexThread";
             automaticMutexThread.Start();
-            // Waits until the mutex thread is running before going on. Even so, isLocked may stay
-            // true for a short while after the constructor returns, until that thread has released
-            // the mutex.
-            while (!automaticMutexThread.IsAlive)
+            // Waits until the mutex thread has created and released the mutex (isLocked false)
+            // before going on, so a worker started right after the constructor finds the mutex.
+            while (isLocked)
             {
                 Thread.Sleep(100);
             }

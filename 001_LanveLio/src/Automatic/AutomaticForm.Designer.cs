@@ -281,6 +281,7 @@ namespace LanveLio.Automatic
             this.editModeMenuItem.Name = "editModeMenuItem";
             this.editModeMenuItem.Size = new System.Drawing.Size(213, 22);
             this.editModeMenuItem.Text = "Edit mode";
+            this.editModeMenuItem.Click += new System.EventHandler(this.editModeToolStripMenuItem_Click);
             // 
             // speachToolStripMenuItem
             // 
@@ -299,6 +300,7 @@ namespace LanveLio.Automatic
             this.translateMenuItem.Name = "translateMenuItem";
             this.translateMenuItem.Size = new System.Drawing.Size(213, 22);
             this.translateMenuItem.Text = "Translate Edit Box";
+            this.translateMenuItem.Click += new System.EventHandler(this.translateToolStripButton_Click);
             // 
             // translateWordDocumentMenuItem
             // 

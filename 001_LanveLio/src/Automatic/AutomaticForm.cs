@@ -166,6 +166,21 @@ namespace LanveLio.Automatic
 
         private void DisposePart ( bool disposing )
         {
+            // The engine outlives the window: a closed window takes none of its events, or the
+            // next window's translations would call into this one.
+            if (disposing)
+            {
+                automaticCode.AutomaticMutexStateChanged -=
+                    new AutomaticCode.AutomaticMutexStateChangedHandler(automaticCode_AutomaticMutexStateChanged);
+                automaticCode.GridChanged -=
+                    new AutomaticCode.AutomaticCodeGridChangedHandler(automaticCode_GridChanged);
+                automaticCode.TranslationsFinished -=
+                    new AutomaticCode.AutomaticCodeTranslationsFinishedHandler(automaticCode_TranslationsFinished);
+                automaticCode.SendMessage -=
+                    new AutomaticCode.AutomaticCodeMessageHandler(automaticCode_MessageReceived);
+                automaticCode.RulesLoaded -=
+                    new AutomaticCode.AutomaticCodeRulesLoadedHandler(automaticCode_RulesLoaded);
+            }
         }
 
         private void Clear ()
@@ -365,8 +380,8 @@ namespace LanveLio.Automatic
         {
             config.AutomaticFormLocation = Location;
             config.AutomaticFormSize = Size;
-            config.SourceLanguage = automaticCode.SourceLanguage;
-            config.TargetLanguage = automaticCode.TargetLanguage;
+            config.AutomaticSourceLanguage = automaticCode.SourceLanguage;
+            config.AutomaticTargetLanguage = automaticCode.TargetLanguage;
         }
 
         #endregion
@@ -1143,12 +1158,12 @@ namespace LanveLio.Automatic
                 return;
             }
 
-            // The first concept whose filter status is Other is chosen. If there is none, index 0
-            // is used.
+            // The first concept whose filter status is NotDisabled (the one in use) is chosen. If
+            // there is none, index 0 is used.
             int preferred = 0;
             for (int i = 0; i < cds.Count; ++i)
             {
-                if (cfs[i] == ConceptFilterStatus.Other)
+                if (cfs[i] == ConceptFilterStatus.NotDisabled)
                 {
                     preferred = i;
                     break;
