@@ -74,55 +74,11 @@ namespace LanveLio.Tests
             return grid.Rows == null ? new string[0] : grid.Rows.Select(r => string.Join(", ", r.Select(w => w.Text))).ToArray();
         }
 
-        /// <summary>
-        /// Runs the user's action; each dialog it opens is answered, in turn, on the UI thread by
-        /// the next answer, from a helper thread as the user would. Returns the dialogs' type names
-        /// (MessageBox texts for message boxes).
-        /// </summary>
-        static List<string> WithDialogs(Action action, params Action<Form>[] answers)
-        {
-            List<string> shown = new List<string>();
-            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            bool done = false;
-            Thread user = new Thread(() =>
-            {
-                while (!done)
-                {
-                    Thread.Sleep(200);
-                    Form[] forms;
-                    try { forms = Application.OpenForms.Cast<Form>().ToArray(); }
-                    catch (InvalidOperationException) { continue; }
-                    foreach (Form f in forms.Where(f => f.IsHandleCreated && f.Visible && !seen.Contains(f)))
-                    {
-                        seen.Add(f);
-                        Action<Form> answer = shown.Count < answers.Length ? answers[shown.Count] : (Action<Form>)(d => d.Close());
-                        f.BeginInvoke((MethodInvoker)delegate
-                        {
-                            shown.Add(f.GetType().Name == "MessageBoxForm" ? Get<string>(f, "msgbox_text") : f.GetType().Name);
-                            answer(f);
-                        });
-                    }
-                }
-            });
-            user.IsBackground = true;
-            user.Start();
-            try
-            {
-                action();
-            }
-            finally
-            {
-                done = true;
-                user.Join();
-            }
-            return shown;
-        }
-
         [Fact]
         public void Job13_SupplementsAreLockedAndTheSwitchesApply()
         {
             bool[] enabled = null;
-            var shown = WithDialogs(() => Click(form, "dictionariesMenuItem"), d =>
+            var shown = Program.WithDialogs(() => Click(form, "dictionariesMenuItem"), d =>
             {
                 enabled = Get<GroupBox>(d, "supplementsBox").Controls.OfType<CheckBox>().Select(c => c.Enabled).ToArray();
                 Get<CheckBox>(d, "mainWDBEnableCheckBox").Checked = false;
@@ -136,7 +92,7 @@ namespace LanveLio.Tests
             Enter("bank");
             Assert.Empty(Rows(form.LeftGrid));
 
-            WithDialogs(() => Click(form, "dictionariesMenuItem"), d =>
+            Program.WithDialogs(() => Click(form, "dictionariesMenuItem"), d =>
             {
                 Get<CheckBox>(d, "mainWDBEnableCheckBox").Checked = true;
                 Click(d, "okButton");
@@ -150,7 +106,7 @@ namespace LanveLio.Tests
         public void Job14_SettingsSwitchTheScreenLanguageAndApply()
         {
             TabPage firstTab = null;
-            var shown = WithDialogs(() => Click(form, "settingsWindowMenuItem"), d =>
+            var shown = Program.WithDialogs(() => Click(form, "settingsWindowMenuItem"), d =>
             {
                 firstTab = Get<TabControl>(d, "settingsTabControl").SelectedTab;
                 Get<ComboBox>(d, "screenLanguageComboBox").SelectedIndex = 0;
@@ -169,7 +125,7 @@ namespace LanveLio.Tests
             Assert.False(form.LeftGrid.SystemColors);
 
             // Reset restores the defaults; OK applies them.
-            WithDialogs(() => Click(form, "settingsWindowMenuItem"), d => { Click(d, "resetButton"); Click(d, "okButton"); });
+            Program.WithDialogs(() => Click(form, "settingsWindowMenuItem"), d => { Click(d, "resetButton"); Click(d, "okButton"); });
             Assert.Equal(Generic.GuessScreenLanguage(), Euroglot.Euroglot.Configuration.ScreenLanguage);
             Assert.Equal(16, Get<ToolStrip>("mainFormToolStrip").ImageScalingSize.Height);
             Assert.True(form.LeftGrid.SystemColors);
@@ -269,7 +225,7 @@ namespace LanveLio.Tests
                 Environment.CurrentDirectory = Program.DataDir;
                 Assert.True(File.Exists("English.chm"));
                 Assert.False(File.Exists(Path.Combine(Application.StartupPath, "English.chm")));
-                var shown = WithDialogs(() => Click(form, "helpWindowMenuItem"));
+                var shown = Program.WithDialogs(() => Click(form, "helpWindowMenuItem"));
                 Assert.StartsWith("No help files installed.", Assert.Single(shown));
             }
             finally
@@ -283,7 +239,7 @@ namespace LanveLio.Tests
         {
             string version = null, expiry = null;
             bool remindBefore = false, remindAfter = true;
-            var shown = WithDialogs(() => Click(form, "aboutMenuItem"), d =>
+            var shown = Program.WithDialogs(() => Click(form, "aboutMenuItem"), d =>
             {
                 version = Get<Label>(d, "versionLabel").Text;
                 expiry = Get<Label>(d, "expirationLabel").Text;
@@ -304,7 +260,7 @@ namespace LanveLio.Tests
         [Fact]
         public void Job20_GetLicensesSendsTheOrderAndFetchesNone()
         {
-            var shown = WithDialogs(() =>
+            var shown = Program.WithDialogs(() =>
             {
                 Click(form, "getLicensesToolStripMenuItem");
                 Until(() => (bool)typeof(Euroglot.Euroglot).GetField("checkedLicensesOnServer", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
@@ -321,7 +277,7 @@ namespace LanveLio.Tests
         [Fact]
         public void Job21_ShopNeedsAConnection()
         {
-            Assert.Empty(WithDialogs(() => Click(form, "shopToolStripMenuItem")));
+            Assert.Empty(Program.WithDialogs(() => Click(form, "shopToolStripMenuItem")));
             using (PurchaseForm purchase = new PurchaseForm())
             {
                 purchase.Show();
@@ -334,17 +290,17 @@ namespace LanveLio.Tests
         [Fact]
         public void CancelledDialogsChangeNothing()
         {
-            WithDialogs(() => Click(form, "settingsWindowMenuItem"), d =>
+            Program.WithDialogs(() => Click(form, "settingsWindowMenuItem"), d =>
             {
                 Get<ComboBox>(d, "screenLanguageComboBox").SelectedIndex = 0;
                 Click(d, "cancelButton");
             });
-            WithDialogs(() => Click(form, "dictionariesMenuItem"), d =>
+            Program.WithDialogs(() => Click(form, "dictionariesMenuItem"), d =>
             {
                 Get<CheckBox>(d, "mainWDBEnableCheckBox").Checked = false;
                 Click(d, "cancelButton");
             });
-            var shown = WithDialogs(() => { Click(form, "getLicensesToolStripMenuItem"); Until(() => false, 1); },
+            var shown = Program.WithDialogs(() => { Click(form, "getLicensesToolStripMenuItem"); Until(() => false, 1); },
                 d => { d.Controls.OfType<TextBox>().First().Text = "ORD-1"; d.DialogResult = DialogResult.Cancel; });
             Assert.Equal(new[] { "GetCodesForm_FlexNet" }, shown);
             Assert.Null(Euroglot.Euroglot.Configuration.PurchasesByOrderNr);

@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using LanveLio.Euroglot;
 
 namespace LanveLio.Tests
@@ -78,6 +83,50 @@ namespace LanveLio.Tests
             typeof(MainFormPro).GetMethod("ShowAutomatic", flags).Invoke(mainForm, null);
             System.Windows.Forms.Application.DoEvents();
             return (Automatic.AutomaticForm)typeof(MainFormPro).GetField("automaticForm", flags).GetValue(mainForm);
+        }
+
+        /// <summary>
+        /// Runs the user's action; each dialog it opens is answered, in turn, on the UI thread by
+        /// the next answer, from a helper thread as the user would. Returns the dialogs' type names
+        /// (MessageBox texts for message boxes).
+        /// </summary>
+        public static List<string> WithDialogs(Action action, params Action<Form>[] answers)
+        {
+            List<string> shown = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            bool done = false;
+            Thread user = new Thread(() =>
+            {
+                while (!done)
+                {
+                    Thread.Sleep(200);
+                    Form[] forms;
+                    try { forms = Application.OpenForms.Cast<Form>().ToArray(); }
+                    catch (InvalidOperationException) { continue; }
+                    foreach (Form f in forms.Where(f => f.IsHandleCreated && f.Visible && !seen.Contains(f)))
+                    {
+                        seen.Add(f);
+                        Action<Form> answer = shown.Count < answers.Length ? answers[shown.Count] : (Action<Form>)(d => d.Close());
+                        f.BeginInvoke((MethodInvoker)delegate
+                        {
+                            shown.Add(f.GetType().Name == "MessageBoxForm" ? (string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f) : f.GetType().Name);
+                            answer(f);
+                        });
+                    }
+                }
+            });
+            user.IsBackground = true;
+            user.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                done = true;
+                user.Join();
+            }
+            return shown;
         }
     }
 }

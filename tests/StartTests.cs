@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using LanveLio.Euroglot;
 using LanveLio.Euroglot.Types;
@@ -19,53 +17,26 @@ namespace LanveLio.Tests
         [InlineData(null)]
         public void StartEndsAtTheLicenceWall(string orderNr)
         {
-            List<string> shown = new List<string>();
-            // Windows left open by earlier tests are not part of the start.
-            HashSet<Form> answered = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            bool done = false;
-            Thread user = new Thread(() =>
-            {
-                while (!done)
-                {
-                    Thread.Sleep(200);
-                    Form[] forms;
-                    try { forms = Application.OpenForms.Cast<Form>().ToArray(); }
-                    catch (System.InvalidOperationException) { continue; }
-                    foreach (Form f in forms.Where(f => f.IsHandleCreated && f.Visible && !answered.Contains(f)))
-                    {
-                        answered.Add(f);
-                        f.BeginInvoke((MethodInvoker)delegate
-                        {
-                            shown.Add(f.GetType().Name);
-                            if (f is GetCodesForm_FlexNet && orderNr != null)
-                            {
-                                f.Controls.OfType<TextBox>().First().Text = orderNr;
-                                f.DialogResult = DialogResult.OK;
-                            }
-                            else
-                                f.Close();
-                        });
-                    }
-                }
-            });
-            user.IsBackground = true;
-            user.Start();
-            try
+            var shown = Program.WithDialogs(() =>
             {
                 // InitLibrary's steps: the engine, then the licence check and the languages.
                 Program.LoadConfigAndEngine();
                 Euroglot.Euroglot.RefreshRegistration();
                 Assert.Throws<NoLanguagesException>(() => Euroglot.Euroglot.CheckLanguages());
-            }
-            finally
+            }, d =>
             {
-                done = true;
-                user.Join();
-            }
+                if (orderNr == null)
+                {
+                    d.Close();
+                    return;
+                }
+                d.Controls.OfType<TextBox>().First().Text = orderNr;
+                d.DialogResult = DialogResult.OK;
+            });
 
             if (orderNr != null)
             {
-                Assert.Equal(new[] { "GetCodesForm_FlexNet", "MessageBoxForm", "AboutForm" }, shown);
+                Assert.Equal(new[] { "GetCodesForm_FlexNet", "Euroglot fetched no new licenses.", "AboutForm" }, shown);
                 Assert.Contains(orderNr, Euroglot.Euroglot.Configuration.PurchasesByOrderNr.Cast<string>());
             }
             else
