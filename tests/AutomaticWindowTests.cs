@@ -43,13 +43,7 @@ namespace LanveLio.Tests
 
         static object Get(object o, string name)
         {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
-                if (f != null)
-                    return f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
+            return Program.Field<object>(o, name);
         }
 
         static object Call(object o, string name, params object[] args)
@@ -59,12 +53,7 @@ namespace LanveLio.Tests
 
         static void WaitFor(Func<bool> done)
         {
-            for (int i = 0; i < 200 && !done(); i++)
-            {
-                System.Threading.Thread.Sleep(25);
-                Application.DoEvents();
-            }
-            Assert.True(done());
+            Assert.True(Program.Until(done, 5));
         }
 
         void Click(string control)

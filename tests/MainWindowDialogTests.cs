@@ -29,13 +29,7 @@ namespace LanveLio.Tests
 
         static T Get<T>(object owner, string name)
         {
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null)
-                    return (T)f.GetValue(owner);
-            }
-            throw new MissingFieldException(name);
+            return Program.Field<T>(owner, name);
         }
 
         T Get<T>(string name) { return Get<T>(form, name); }
@@ -52,13 +46,7 @@ namespace LanveLio.Tests
         /// <summary>Pumps messages until the condition holds (lookups, server checks) or the time is up.</summary>
         static void Until(Func<bool> done, int seconds = 10)
         {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Application.DoEvents();
+            Program.Until(done, seconds);
         }
 
         void Enter(string word)

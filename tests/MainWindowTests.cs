@@ -30,14 +30,7 @@ namespace LanveLio.Tests
 
         T Get<T>(string name, object owner = null)
         {
-            owner = owner ?? form;
-            for (Type t = owner.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null)
-                    return (T)f.GetValue(owner);
-            }
-            throw new MissingFieldException(name);
+            return Program.Field<T>(owner ?? form, name);
         }
 
         /// <summary>Raises a control's event as the user's action would (OnKeyPress, OnDoubleClick ...).</summary>
@@ -51,13 +44,7 @@ namespace LanveLio.Tests
         void Settle()
         {
             var worker = Get<System.ComponentModel.BackgroundWorker>("lookupWorker");
-            DateTime end = DateTime.Now.AddSeconds(10);
-            do
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            } while ((worker.IsBusy || !Get<Button>("lookupButton").Enabled) && DateTime.Now < end);
-            Application.DoEvents();
+            Program.Until(() => !worker.IsBusy && Get<Button>("lookupButton").Enabled);
         }
 
         /// <summary>Types the word into the input box and presses Enter.</summary>

@@ -86,6 +86,37 @@ namespace LanveLio.Tests
         }
 
         /// <summary>
+        /// A field of the window or control (private fields of its base classes included), read as
+        /// the user sees the control it holds.
+        /// </summary>
+        public static T Field<T>(object owner, string name)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                System.Reflection.FieldInfo f = t.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
+                if (f != null)
+                    return (T)f.GetValue(owner);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        /// <summary>
+        /// Pumps the window messages until the condition holds (workers done, results shown) or
+        /// the time is up; tells whether it holds.
+        /// </summary>
+        public static bool Until(Func<bool> done, int seconds = 10)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            do
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            } while (!done() && DateTime.Now < end);
+            Application.DoEvents();
+            return done();
+        }
+
+        /// <summary>
         /// Runs the user's action; each dialog it opens is answered, in turn, on the UI thread by
         /// the next answer, from a helper thread as the user would. Returns the dialogs' type names
         /// (MessageBox texts for message boxes).
