@@ -14,7 +14,9 @@ namespace LanveLio.Tests
 {
     /// <summary>
     /// The automatic translation window (Tools > Automatic) behind the licence wall, with the
-    /// main window it works with: automatic.md jobs 1-8, English to German.
+    /// main window it works with, English to German: choosing the language pair, translating the
+    /// text, stopping, inspecting a word, picking another translation, breaking an idiom, "always
+    /// use this translation", and switching languages, edit mode, copy, paste, select all and clear.
     /// </summary>
     public class AutomaticWindowTests : IDisposable
     {

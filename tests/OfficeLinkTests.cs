@@ -55,10 +55,11 @@ namespace LanveLio.Tests
         {
             Assert.Null(WordLink.GetActiveApplication());
             W.Application word = StartWord("Das Haus ist gross. Der Baum ist alt.");
+            WordLink link = null;
             try
             {
                 Range(word, 4, 8).Select();
-                WordLink link = WordLink.GetActiveApplication();
+                link = WordLink.GetActiveApplication();
                 Assert.True(link.HasSelection());
                 Assert.True(link.SelectionChanged());
                 Assert.Equal("Haus", link.GetSelection());
@@ -77,6 +78,11 @@ namespace LanveLio.Tests
             {
                 Quit(word);
             }
+            // The user quit Word: the link lets it go and keeps it only to reject it.
+            Assert.Null(Program.Field<W.Application>(link, "app"));
+            Assert.Same(word, Program.Field<W.Application>(link, "closedApp"));
+            Assert.False(link.HasSelection());
+            Assert.Null(link.GetSelection());
             Assert.Null(WordLink.GetActiveApplication());
         }
 

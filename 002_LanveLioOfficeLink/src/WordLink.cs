@@ -26,6 +26,8 @@ namespace LanveLio.OfficeLink
 			currentApplication = OfficeApps.Word;
 			applicationName = "OpusApp";
 			documents = new List<m.Document>();
+			wdEvents = ( m.ApplicationEvents2_Event ) a;
+			wdEvents.Quit += new m.ApplicationEvents2_QuitEventHandler( ApplicationQuitHandler );
 		}
 		#endregion
 

@@ -34,11 +34,8 @@ namespace LanveLio.Euroglot.Licensing
 	/// </summary>
 	public class LicensingService
 	{
-		private string productVersion;
-
 		public LicensingService(string productVersion)
 		{
-			this.productVersion = productVersion;
 		}
 
 		/// <summary>

@@ -10,7 +10,7 @@ using WindowsHost;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    public enum XlSaveAction { xlSaveChanges = 1, xlDoNotSaveChanges = 2 }
+    public enum XlSaveAction { xlDoNotSaveChanges = 2 }
 
     /// <summary>A started Excel: it registers as "Excel.Application" and shows a window of class "XLMain".</summary>
     public class Application
@@ -77,8 +77,8 @@ namespace Microsoft.Office.Interop.Excel
         /// <summary>Reads a text file: one row a line, the cells parted by tabs.</summary>
         public Workbook Open(string Filename)
         {
-            Workbook workbook = Add((object)null);
             string[] lines = File.ReadAllLines(Filename);
+            Workbook workbook = Add((object)null);
             for (int row = 0; row < lines.Length; row++)
             {
                 string[] cells = lines[row].Split('\t');

@@ -14,17 +14,30 @@ namespace Microsoft.Office.Interop.Word
 {
     public enum WdUnderline { wdUnderlineNone = 0, wdUnderlineSingle = 1, wdUnderlineDouble = 3 }
 
-    public enum WdColor { wdColorAutomatic = -16777216, wdColorBlack = 0, wdColorRed = 255 }
+    public enum WdColor { wdColorAutomatic = -16777216, wdColorRed = 255 }
 
-    public enum WdColorIndex { wdAuto = 0, wdNoHighlight = 0, wdBlack = 1, wdYellow = 7 }
+    public enum WdColorIndex { wdAuto = 0, wdNoHighlight = 0, wdYellow = 7 }
 
-    public enum WdSaveOptions { wdDoNotSaveChanges = 0, wdSaveChanges = -1, wdPromptToSaveChanges = -2 }
+    public enum WdSaveOptions { wdDoNotSaveChanges = 0 }
 
-    public interface ApplicationEvents2_Event { }
+    public delegate void ApplicationEvents2_QuitEventHandler();
+
+    public interface ApplicationEvents2_Event
+    {
+        event ApplicationEvents2_QuitEventHandler Quit;
+    }
 
     /// <summary>A started Word: it registers as "Word.Application" and shows a window of class "OpusApp".</summary>
-    public class Application
+    public class Application : ApplicationEvents2_Event
     {
+        ApplicationEvents2_QuitEventHandler quit;
+
+        event ApplicationEvents2_QuitEventHandler ApplicationEvents2_Event.Quit
+        {
+            add { quit += value; }
+            remove { quit -= value; }
+        }
+
         protected Application()
         {
             Documents = new Documents(this);
@@ -45,6 +58,8 @@ namespace Microsoft.Office.Interop.Word
 
         public void Quit(ref object SaveChanges, ref object OriginalFormat, ref object RouteDocument)
         {
+            if (quit != null)
+                quit();
             Documents = new Documents(this);
             ActiveDocument = null;
             Visible = false;
@@ -65,11 +80,6 @@ namespace Microsoft.Office.Interop.Word
         internal Documents(Application application)
         {
             this.application = application;
-        }
-
-        public int Count
-        {
-            get { return list.Count; }
         }
 
         /// <summary>Reads a plain text file; its lines become paragraphs.</summary>
