@@ -111,6 +111,12 @@ namespace LanveLio.Tests
             Assert.Equal("Bold@4+3 FontSize@0+27=12 FontType@0+27=Times New Roman", Describe(e.Layout));
             e.Last();
             Assert.Equal("A tree grows.", e.Text);
+            // A layout given twice to a sentence after the first lands where it did the first time.
+            e.Previous();
+            layout = e.Layout;
+            e.Layout = layout;
+            e.Layout = layout;
+            Assert.Equal("Italic@6+3 FontSize@0+10=12 FontType@0+10=Times New Roman", Describe(e.Layout));
 
             Assert.Equal(1, link.NewDocument());
             Assert.Equal(2, link.Copy());
@@ -185,6 +191,12 @@ namespace LanveLio.Tests
                 e = link.GetSentenceEnumerator(WordLink.WordLinkSentencesFrom.Selection);
                 Assert.Equal(1, e.Count);
                 Assert.Equal("Zwei ist da.", e.Text);
+
+                // Set rebuilds the same enumerator over the whole document.
+                e.Set(link);
+                Assert.Equal(3, e.Count);
+                e.Last();
+                Assert.Equal("Drei.", e.Text);
             }
             finally
             {

@@ -96,6 +96,23 @@ namespace LanveLio.Tests
             Assert.Equal(7, ls.layout[0].Length);
             Assert.Equal(LayoutType.Italic, ls.layout[1].Type);
             Assert.Equal(10, ls.layout[1].Position);
+
+            // A second call places the words' runs the same way; the words keep their own layout.
+            ls = line.GetLayoutString();
+            Assert.Equal(2, ls.layout.Count);
+            Assert.Equal(7, ls.layout[0].Length);
+            Assert.Equal(10, ls.layout[1].Position);
+            Assert.Equal(0, line[3].Layout[0].Position);
+        }
+
+        [Fact]
+        public void LookupItemOperatorsTakeNullOnEitherSide()
+        {
+            LookupItem none = null, item = new LookupItem("huis", WordTypeID.anything_id);
+            Assert.True(none == null);
+            Assert.False(none != null);
+            Assert.False(none == item);
+            Assert.True(none != item);
         }
 
         [Fact]

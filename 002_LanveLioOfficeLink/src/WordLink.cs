@@ -406,10 +406,8 @@ namespace LanveLio.OfficeLink
 			// formatting instead of adding to what is already there.
 			ClearLayout( item );
 
-			// This mutates the caller's list in place, so applying the same list twice would shift
-			// it twice.
-			list.Offset( item.Start );
-
+			// The list is relative to the range; its elements are placed from the range's Start
+			// without changing the caller's list.
 			m.Range duplicate;
 		
 			foreach ( LayoutElement element in list )
@@ -417,7 +415,7 @@ namespace LanveLio.OfficeLink
 				// Each element works on a Duplicate so that SetRange does not move the original
 				// range, which is still needed for later elements.
 				duplicate = item.Duplicate;
-				duplicate.SetRange( element.Position, element.Position + element.Length );
+				duplicate.SetRange( item.Start + element.Position, item.Start + element.Position + element.Length );
 		
 				switch ( element.Type )
 				{
@@ -593,6 +591,9 @@ namespace LanveLio.OfficeLink
 
 				sentenceCount = 0;
 
+				sentenceStarts.Clear();
+				sentenceEnds.Clear();
+
 				document = link.selectedDocument ?? link.app.ActiveDocument;
 			
 				if (null == document)
@@ -718,6 +719,8 @@ namespace LanveLio.OfficeLink
 					}
 					catch ( COMException )
 					{
+						if ( ELEVATE_EXCEPTION )
+							throw;
 					}
 
 					return str;
@@ -758,9 +761,10 @@ namespace LanveLio.OfficeLink
 							sentenceStarts[i] += replacementLength - current;
 							sentenceEnds[i] += replacementLength - current;
 						}
-						// The selection-wide range is grown or shrunk by the same delta so that
-						// reselecting it still covers all enumerated sentences after the edit.
-						sentencesRange.End += replacementLength - current;
+						// Word already moves the end of a range that holds the edit, so the
+						// selection-wide range is set to the new end, the last enumerated sentence's
+						// or the document's, instead of being grown by the delta once more.
+						sentencesRange.End = ( WordLinkSentencesFrom.Selection == from ) ? sentenceEnds[sentenceCount-1] : document.Content.End;
 						sentencesRange.Select();
 					}
 					catch ( COMException e )
@@ -794,6 +798,8 @@ namespace LanveLio.OfficeLink
 					}
 					catch ( COMException )
 					{
+						if ( ELEVATE_EXCEPTION )
+							throw;
 					}
 					return layout;
 				}
@@ -815,6 +821,8 @@ namespace LanveLio.OfficeLink
 					}
 					catch ( COMException )
 					{
+						if ( ELEVATE_EXCEPTION )
+							throw;
 					}
 				}
 			}
@@ -842,6 +850,8 @@ namespace LanveLio.OfficeLink
 					}
 					catch ( COMException )
 					{
+						if ( ELEVATE_EXCEPTION )
+							throw;
 					}
 					return ls;
 				}

@@ -172,9 +172,15 @@ public class AutomaticLineData : List<AutomaticWordData> {
                     // 2)
                     //
                     if (!found) {
-                        // This is the word's own element object, so Offset and any later merge
-                        // also change the word's layout.
-                        LayoutElement resElm = ll[ll_index];
+                        // A copy of the word's element goes into the result, so Offset and any
+                        // later merge leave the word's own layout as it was.
+                        LayoutElement elm = ll[ll_index];
+                        LayoutElement resElm =
+                            elm is UnderlineLayoutElement u ? new UnderlineLayoutElement(elm.Position, elm.Length, u.UnderlineType) :
+                            elm is ColorLayoutElement c ? new ColorLayoutElement(elm.Type, elm.Position, elm.Length, c.Color) :
+                            elm is FontSizeLayoutElement fs ? new FontSizeLayoutElement(elm.Position, elm.Length, fs.Size) :
+                            elm is FontTypeLayoutElement ft ? new FontTypeLayoutElement(elm.Position, elm.Length, ft.FontType) :
+                            new LayoutElement(elm.Type, elm.Position, elm.Length);
                         resElm.Offset(res.str.Length); // NOTE: res.str should not contain the 'layoutString.str' at this point!
                         res.layout.Add(resElm);
                     }

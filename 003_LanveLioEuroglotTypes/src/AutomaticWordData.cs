@@ -96,7 +96,7 @@ public class AutomaticWordData {
     }
 
     private bool EqualsText(AutomaticWordData cmp) {
-        return text.Equals(cmp.text);
+        return string.Equals(text, cmp.text);
     }
 
     /// <summary>

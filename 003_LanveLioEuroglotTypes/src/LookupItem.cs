@@ -36,14 +36,18 @@ public class LookupItem {
     }
 
     /// <summary>
-    /// Both operators delegate to Equals, so they compare only lemma and type.
+    /// Both operators delegate to Equals, so they compare only lemma and type; a null left side
+    /// equals only null.
     /// </summary>
     public static bool operator == (LookupItem l1, LookupItem l2) {
+        if ((object)l1 == null) {
+            return (object)l2 == null;
+        }
         return l1.Equals(l2);
     }
 
     public static bool operator != (LookupItem l1, LookupItem l2) {
-        return !l1.Equals(l2);
+        return !(l1 == l2);
     }
 }
 }
