@@ -131,9 +131,9 @@ namespace LanveLio.Euroglot
                 return;
             }
 
-            // The item is compared with the last entry by object.Equals, not with the current one.
-            // A match ends the call before anything is truncated.
-            if (historyList.Count > 0 && object.Equals(historyList[historyList.Count - 1], item))
+            // The item is compared with the current entry by object.Equals. A match ends the call
+            // before anything is truncated.
+            if (this.Position != null && object.Equals(CurrentItem, item))
             {
                 return;
             }
@@ -153,9 +153,9 @@ namespace LanveLio.Euroglot
 
             historyList.Add(item);
 
-            // The check runs after the add, so reaching the limit drops the oldest entry. With a
-            // limit of 10, adding the 10th item leaves 9 entries.
-            if (limit != NoLimit && Count == limit)
+            // The check runs after the add, so going over the limit drops the oldest entry. With a
+            // limit of 10, adding the 11th item leaves 10 entries.
+            if (limit != NoLimit && Count > limit)
             {
                 historyList.RemoveAt(0);
             }
@@ -257,8 +257,14 @@ namespace LanveLio.Euroglot
             if (PositionChanged != null)
             {
                 navigating = true;
-                PositionChanged(this, EventArgs.Empty);
-                navigating = false;
+                try
+                {
+                    PositionChanged(this, EventArgs.Empty);
+                }
+                finally
+                {
+                    navigating = false;
+                }
             }
         }
 

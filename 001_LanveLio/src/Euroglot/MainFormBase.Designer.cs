@@ -268,7 +268,6 @@ namespace LanveLio.Euroglot
             this.editSeperatorMenuItem,
             this.clearMenuItem});
 			this.editMenuItem.Name = "editMenuItem";
-			this.editMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
 			this.editMenuItem.Size = new System.Drawing.Size(39, 20);
 			this.editMenuItem.Text = "Edit";
 			// 
@@ -1063,7 +1062,7 @@ namespace LanveLio.Euroglot
         }
 
 		private void conceptNextButton_Click(object sender, EventArgs e) {
-            if (Concept < currentLookupData.Concepts - 1 && currentLookupData != null) {
+            if (currentLookupData != null && Concept < currentLookupData.Concepts - 1) {
                 Concept++;
                 ConceptChanged();
                 UpdateConceptComboBox();

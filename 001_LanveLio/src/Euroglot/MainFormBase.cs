@@ -194,8 +194,8 @@ namespace LanveLio.Euroglot
 			ToggleThesaurus(config.ShowingThesaurus);
 			ToggleExpressions(config.ExpressionsEnabled);
 
-			// links stays null when no internet links are configured, but LoadSettings and
-			// TranslateCaptions call it unconditionally.
+			// links stays null while Euroglot.InternetLinks is unset; LoadSettings and
+			// TranslateCaptions skip it then.
 			if (Euroglot.InternetLinks != null) {
 				links = Euroglot.InternetLinks;
 				links.AddButton(sendToInternet1Button, 0);
@@ -309,7 +309,9 @@ namespace LanveLio.Euroglot
 
 			copyFromMenuItem.Text = library.GetResource("kopieren");
             sendToMenuItem.Text = library.GetResource("verzendennaar");
-			links.UpdateMenuItems();
+			if (links != null) {
+				links.UpdateMenuItems();
+			}
 			lookupMenuItem.Text = library.GetResource("zoekopKnop");
 			morphology2MenuItem.Text = library.GetResource("morfologieKnop");
 			souffleurMenuItem.Text = library.GetResource("spreekuitKnop");
@@ -361,8 +363,10 @@ namespace LanveLio.Euroglot
                 secondMorphForm.LoadSettings();
 			}
 
-			links.LoadSettings();
-            links.UpdateButtons();
+			if (links != null) {
+				links.LoadSettings();
+				links.UpdateButtons();
+			}
 		}
 
 		/// <summary>
@@ -891,20 +895,23 @@ namespace LanveLio.Euroglot
 			if (e == null) {
 				return;
 			}
-			// If a lookup in between throws, Unlock is skipped because there is no try/finally.
-			// The error then reaches RunWorkerCompleted through e.Error.
+			// If a lookup in between throws, the library is still unlocked and the error reaches
+			// RunWorkerCompleted through e.Error.
 			library.Lock();
-			if (e.Argument.GetType() == typeof(LookupWorkerArguments)) {
-				LookupWorkerArguments args = (LookupWorkerArguments)e.Argument;
-				lookupWorker_DoWork_Lookup(ref worker, ref args);
-				e.Result = args;
+			try {
+				if (e.Argument.GetType() == typeof(LookupWorkerArguments)) {
+					LookupWorkerArguments args = (LookupWorkerArguments)e.Argument;
+					lookupWorker_DoWork_Lookup(ref worker, ref args);
+					e.Result = args;
+				}
+				if (e.Argument.GetType() == typeof(AllLookupWorkerArguments)) {
+					AllLookupWorkerArguments args = (AllLookupWorkerArguments)e.Argument;
+					lookupWorker_DoWork_AllLookup(ref worker, ref args);
+					e.Result = args;
+				}
+			} finally {
+				library.Unlock();
 			}
-			if (e.Argument.GetType() == typeof(AllLookupWorkerArguments)) {
-				AllLookupWorkerArguments args = (AllLookupWorkerArguments)e.Argument;
-				lookupWorker_DoWork_AllLookup(ref worker, ref args);
-				e.Result = args;
-			}
-			library.Unlock();
 		}
 
 		/// <summary>
@@ -1099,7 +1106,7 @@ namespace LanveLio.Euroglot
 				HistoryItem item = new HistoryItem(inputWords, lookupItems, library.SourceLanguage, library.TargetLanguage, ambiguComboBoxItem);
 				AddHistoryItem(item);
 			}
-			if (ambiguBuf != null && !allAmbigu) {
+			if (ambiguBuf != null && allAmbigu) {
 				ShowAmbigu(inputWords, ambiguBuf, ambiguComboBoxItem);
 			}
 			if (focusInput) {
@@ -1175,12 +1182,14 @@ namespace LanveLio.Euroglot
                 config.GridFont = fontDialog.Font;
                 LoadSettings();
             }
+            fontDialog.Dispose();
         }
 
 		public virtual DialogResult ShowSettings(Chapter chapter) {
             DisplaySettingsForm form = new DisplaySettingsForm();
             form.SetTab(chapter);
             DialogResult result = form.ShowDialog();
+            form.Dispose();
             if (result == DialogResult.OK) {
                 LoadSettings();
                 LookupAgain();
@@ -1191,6 +1200,7 @@ namespace LanveLio.Euroglot
 		public virtual DialogResult ShowTestSettings() {
 			TestSettingsForm form = new TestSettingsForm();
 			DialogResult result = form.ShowDialog();
+			form.Dispose();
 			if (result == DialogResult.OK) {
 				LoadSettings();
 			}

@@ -272,6 +272,7 @@ namespace LanveLio.Euroglot
 		{
 		    DictSettingsForm dictSettings=new DictSettingsForm();
 			DialogResult result=dictSettings.ShowDialog();
+			dictSettings.Dispose();
 			
 			// update based on the chosen dictionaries only when ok was clicked
 			if (result!=DialogResult.OK) return;
@@ -316,6 +317,7 @@ namespace LanveLio.Euroglot
 			DisplaySettingsFormPro settingsForm=new DisplaySettingsFormPro();
 			settingsForm.SetTab(chapter);
 			DialogResult result=settingsForm.ShowDialog();
+			settingsForm.Dispose();
 			if (result == DialogResult.OK)
 			{
 				// The stored ambiguity setting is compared before LoadSettings runs.

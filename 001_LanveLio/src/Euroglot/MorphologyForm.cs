@@ -642,7 +642,7 @@ namespace LanveLio.Euroglot
             if (searchWord != null)
             {
                 InternetEventArgs ep = new InternetEventArgs();
-                ep.language = language;
+                ep.language = GetSelectedLanguage();
                 ep.searchWord = searchWord;
                 links.sendToInternet_Click(sender, ep);
             }
