@@ -332,5 +332,27 @@ namespace LanveLio.Tests
             Raise(variants, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, variants.Height - 5, 0));
             Assert.Equal(-1, variants.SelectedIndex);
         }
+
+        [Fact]
+        public void MorphologyGridSelection()
+        {
+            Open();
+            Enter("bank");
+            Click("morphButton");
+            MorphologyForm morph = Get<MorphologyForm>("morphForm");
+            MorphGrid forms = Get<MorphGrid>("morphGrid", morph);
+            Assert.Equal(new[] { 0 }, forms.Rows.CurrentIndexes);
+
+            // A table whose only variant has no forms: the list selects the variant, the grid has no row.
+            var plural = new Euroglot.Types.MorphForms();
+            plural.VariantName = "plural";
+            var table = new Euroglot.Types.Morphology();
+            table.Variants = new Euroglot.Types.MorphVariants { plural };
+            table.language = 1;
+            morph.UpdateMorph(table, new Euroglot.Types.EuroglotWord("bank"));
+            Assert.Equal(new[] { "plural" }, Get<ListBox>("morphFormsListBox", morph).Items.Cast<string>());
+            Assert.Empty(forms.Rows);
+            Assert.Equal(-1, forms.CurrentIndex);
+        }
     }
 }

@@ -43,6 +43,8 @@ namespace LanveLio.Euroglot.EuroglotGrid
         /// </summary>
         private DetailSection[] detailSections;
         private float horizontalDetailOffset = 0;
+        private Font boldFont;
+        private Font italicFont;
         private System.ComponentModel.IContainer components;
 
         #region Construction and Destruction
@@ -269,10 +271,15 @@ namespace LanveLio.Euroglot.EuroglotGrid
         protected override void UpdateItemFonts()
         {
             var font = Font;
-            // New Font objects are created on every call, and the style flags are added to the
-            // current font's existing style.
-            var boldFont = new Font(Font, Font.Style | FontStyle.Bold);
-            var italicFont = new Font(Font, Font.Style | FontStyle.Italic);
+            // New Font objects are created on every call, replacing the previous ones, and the
+            // style flags are added to the current font's existing style.
+            if (boldFont != null)
+            {
+                boldFont.Dispose();
+                italicFont.Dispose();
+            }
+            boldFont = new Font(Font, Font.Style | FontStyle.Bold);
+            italicFont = new Font(Font, Font.Style | FontStyle.Italic);
             GridRow currentRow;
             GridObject currentObject;
 
@@ -401,6 +408,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
                     graph.DrawLine(rowLinePen, verticalA, verticalB);
                 }
             
+            captionStringFormat.Dispose();
 
             PaintFinish(graph);
         }

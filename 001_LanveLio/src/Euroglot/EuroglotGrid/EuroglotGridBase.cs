@@ -754,7 +754,10 @@ namespace LanveLio.Euroglot.EuroglotGrid
             graph.Clear(this.BackColor);
 
             if (this.DisplayRows == null)
+            {
+                sf.Dispose();
                 return;
+            }
 
             Point scroll = this.ScrollPosition;
             GridRow row;
@@ -873,6 +876,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
                 }
             }
             #endregion
+            sf.Dispose();
             // Checked after painting so the Scrolled event reflects the offset that was just
             // drawn.
             this.CheckScrolled();
@@ -881,9 +885,8 @@ namespace LanveLio.Euroglot.EuroglotGrid
         #region paint finish
         protected void PaintFinish(Graphics graph)
         {
-            graph.FillRectangle(
-                new SolidBrush(Color.FromKnownColor(KnownColor.Control)),
-                this.ScrollBarsRectangle);
+            using (SolidBrush brush = new SolidBrush(Color.FromKnownColor(KnownColor.Control)))
+                graph.FillRectangle(brush, this.ScrollBarsRectangle);
         }
         #endregion
 
@@ -1027,6 +1030,8 @@ namespace LanveLio.Euroglot.EuroglotGrid
 
             System.Drawing.Region[] regions = graph.MeasureCharacterRanges(text, fnt, rect, sf);
             gridObject.Bounds = regions[0].GetBounds(graph);
+            regions[0].Dispose();
+            sf.Dispose();
 
             PointF pos;
             pos = new PointF(gridObject.Bounds.X - locX,
@@ -1341,6 +1346,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
                 {
                     components.Dispose();
                 }
+                blinkTimer.Dispose();
             }
             base.Dispose(disposing);
         }

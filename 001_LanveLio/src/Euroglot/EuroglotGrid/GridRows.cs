@@ -142,8 +142,9 @@ namespace LanveLio.Euroglot.EuroglotGrid
         /// <returns></returns>
         private int[] GetCurrentIndexes()
         {
-            // Throws when no multi-selection list exists, which is the case after a single
-            // selection or at construction.
+            // Without a multi-selection list the single current row, if any, is the selection.
+            if (currentIndexes == null)
+                return currentIndex == -1 ? new int[0] : new int[] { currentIndex };
             return currentIndexes.ToArray();
         }
 

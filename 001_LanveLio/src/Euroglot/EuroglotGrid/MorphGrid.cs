@@ -89,11 +89,14 @@ namespace LanveLio.Euroglot.EuroglotGrid
 				if(Rows != null)
 				{
 					Rows.CurrentIndex = value;
-					// The cast assumes every row holds MorphGridObject items, which FillMorph
-					// guarantees; rows filled any other way would throw here.
-					MorphGridObject item = (MorphGridObject)CurrentRow.CurrentObject;
-					RectangleF ItemBounds = item.MorphSection.Bounds;
-					ScrollIntoView(ItemBounds);
+					if (Rows.CurrentIndex != RowNotSelected)
+					{
+						// The cast assumes every row holds MorphGridObject items, which FillMorph
+						// guarantees; rows filled any other way would throw here.
+						MorphGridObject item = (MorphGridObject)CurrentRow.CurrentObject;
+						RectangleF ItemBounds = item.MorphSection.Bounds;
+						ScrollIntoView(ItemBounds);
+					}
 					OnSelectionChanged();
 					Invalidate();
 				}
@@ -133,6 +136,8 @@ namespace LanveLio.Euroglot.EuroglotGrid
 		private void UpdateCaptionFont()
 		{
 			// Captions use the control font made bold; it is rebuilt whenever the font changes.
+			if (captionFont != null)
+				captionFont.Dispose();
 			captionFont = new Font(Font, Font.Style | FontStyle.Bold);
 		}
 
@@ -328,6 +333,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
 				graph.DrawLine(rowLinePen, VertA, VertB);
 				tempInt++;
 			}
+			myFormat.Dispose();
 			PaintFinish(graph);
 		}
 
@@ -342,6 +348,8 @@ namespace LanveLio.Euroglot.EuroglotGrid
 			{
 				components.Dispose();
 			}
+			if (disposing)
+				captionFont.Dispose();
 			base.Dispose(disposing);
 		}
 

@@ -15,6 +15,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
 
         private bool showBrackets = true;
         private bool boldFirstWord = true;
+        private Font boldfont;
         /// <summary>
         /// Stays None until one of the mode methods has run. SelectFirstWord throws in that state.
         /// </summary>
@@ -361,9 +362,11 @@ namespace LanveLio.Euroglot.EuroglotGrid
         {
             GridRow row;
             GridObject item;
-            Font regularfont, boldfont;
+            Font regularfont;
 
             regularfont = this.Font;
+            if (boldfont != null)
+                boldfont.Dispose();
             boldfont = new Font(this.Font, this.Font.Style | FontStyle.Bold);
 
 
