@@ -164,8 +164,11 @@ namespace LanveLio.Tests
             // The pair chosen is the window's own: closing it leaves the main dictionary's pair.
             int mainTarget = E.Configuration.TargetLanguage;
             ChooseLanguage("targetComboBox", "French");
+            AutomaticForm closed = form;
             form.Close();
             Assert.Equal(mainTarget, E.Configuration.TargetLanguage);
+            // The closed window no longer hears the main window's lookups.
+            Assert.DoesNotContain(((Delegate)Get(main, "LookupComplete")).GetInvocationList(), d => d.Target == closed);
             Assert.Equal(2, E.Configuration.AutomaticTargetLanguage);
 
             Call(main, "ShowAutomatic");
@@ -236,6 +239,10 @@ namespace LanveLio.Tests
             ClickWord(1, 1);
             Assert.True(UseMenu(main.LeftGrid, 1, 0, "useThisConceptMenuItem"));
             Assert.Equal("sich bessern xyzzy at the Bank.", Target(1));
+
+            // Once cleared, no sentence is left to retranslate.
+            Click("clearMenuItem");
+            Assert.False(UseMenu(main.RightGrid, 1, 0, "useThisTranslationMenuItem"));
         }
 
         [Fact]
@@ -298,6 +305,55 @@ namespace LanveLio.Tests
         }
 
         [Fact]
+        public void AlwaysUseThisTranslationReportsAListThatCannotBeSaved()
+        {
+            EnableDefaultTranslationsList(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "no such folder", "defaults.txt"));
+            TranslateText(Text);
+            ClickWord(0, 4);
+
+            List<string> shown = Program.WithDialogs(() =>
+            {
+                main.RightGrid.SelectWord(1, 0);
+                Call(main.RightGrid, "OnContextMenu", new System.Drawing.Point(5, 5));
+                ((ContextMenuStrip)Get(main, "gridMenu")).Close();
+                ((ToolStripMenuItem)Get(main, "alwaysUseThisTranslationMenuItem")).PerformClick();
+                WaitFor(() => !((System.ComponentModel.BackgroundWorker)Get(E.automaticCode, "sendDefaultTranslationsWorker")).IsBusy);
+                WaitTranslated();
+            });
+            Assert.Single(shown);
+            Assert.StartsWith("An error in the automatic library", shown[0]);
+            Assert.Contains("no such folder", shown[0]);
+        }
+
+        [Fact]
+        public void DeletingTwoDefaultTranslationsAtOnceUndoesBoth()
+        {
+            string path = System.IO.Path.GetTempFileName();
+            EnableDefaultTranslationsList(path);
+            TranslateText(Text);
+            ClickWord(0, 4);
+            Assert.True(UseMenu(main.RightGrid, 1, 0, "alwaysUseThisTranslationMenuItem"));
+            WaitTranslated();
+            ClickWord(1, 1);
+            Assert.True(UseMenu(main.RightGrid, 1, 0, "alwaysUseThisTranslationMenuItem"));
+            WaitTranslated();
+            Assert.Equal("sich bessern xyzzy at the Ufer.", Target(1));
+
+            Click("defaultTranslationsToolStripMenuItem");
+            DataGridView list = (DataGridView)Get(Get(form, "defaultTranslationsForm"), "translationsDataGridView");
+            Assert.Equal(2, list.Rows.Count);
+            list.Rows[0].Selected = true;
+            list.Rows[1].Selected = true;
+            Call(list, "ProcessDeleteKey", Keys.Delete);
+            WaitFor(() => !((System.ComponentModel.BackgroundWorker)Get(E.automaticCode, "sendDefaultTranslationsWorker")).IsBusy);
+            WaitTranslated();
+            Assert.Equal("I gehen to the Bank.", Target(0));
+            Assert.Equal("nachschlagen xyzzy at the Bank.", Target(1));
+            Assert.DoesNotContain("Ufer", System.IO.File.ReadAllText(path));
+            System.IO.File.Delete(path);
+        }
+
+        [Fact]
         public void SwitchEditCopyPasteSelectAllAndClear()
         {
             TranslateText("I walked to the bank.");
@@ -325,6 +381,14 @@ namespace LanveLio.Tests
             ((TextBoxBase)edit).SelectAll();
             Click("pasteMenuItem");
             Assert.Equal("Look up xyzzy.", edit.Text);
+
+            // Rich text copied elsewhere, pasted as plain text.
+            DataObject rich = new DataObject(DataFormats.Rtf, @"{\rtf1\ansi\fs40 I walked.\par}");
+            rich.SetData(DataFormats.Text, "I walked.");
+            Clipboard.SetDataObject(rich);
+            ((TextBoxBase)edit).SelectAll();
+            ((CustomRichTextBox)edit).Paste(DataFormats.GetFormat(DataFormats.Text));
+            Assert.Equal("I walked.", edit.Text);
 
             Click("clearMenuItem");
             Assert.Null(E.automaticCode.Grid);

@@ -38,6 +38,7 @@ namespace LanveLio.Automatic
         private System.Windows.Forms.Timer initTimer;
         private BackgroundWorker initADBWorker;
         private BackgroundWorker sendDefaultTranslationsWorker;
+        private List<SendDefaultTranslationsWorkerArguments> toSend = new List<SendDefaultTranslationsWorkerArguments>();
         private BackgroundWorker translateWorker;
         private BackgroundWorker reTranslateWorker;
         private BackgroundWorker reTranslateWithSelectionWorker;
@@ -520,13 +521,26 @@ namespace LanveLio.Automatic
         }
 
         /// <summary>
-        /// A cancelled send does not retranslate. Otherwise only sentences affected by the changed
+        /// The next waiting send is started first. A cancelled send does not retranslate, and a
+        /// failed one reports its error. Otherwise only sentences affected by the changed
         /// translation are requeued, or all of them when it is null.
         /// </summary>
         private void sendDefaultTranslationsWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (toSend.Count > 0)
+            {
+                sendDefaultTranslationsWorker.RunWorkerAsync(toSend[0]);
+                toSend.RemoveAt(0);
+            }
+
             if (e.Cancelled)
             {
+                return;
+            }
+
+            if (e.Error != null)
+            {
+                OnError(e.Error);
                 return;
             }
 
@@ -572,6 +586,12 @@ namespace LanveLio.Automatic
             // then the library lock, and the retranslate workers use the same order.
             Sentence sentence = automaticLibrary.CreateSentence(twa.input, SourceLanguage, TargetLanguage, ActiveSupplements);
 
+            if (sentence == null)
+            {
+                OnMessage("Empty sentence.");
+                return;
+            }
+
             this.Lock();
             try
             {
@@ -583,12 +603,6 @@ namespace LanveLio.Automatic
             {
                 library.Unlock();
                 Unlock();
-            }
-
-            if (sentence == null)
-            {
-                OnMessage("Empty sentence.");
-                return;
             }
 
             if (currentText == null)
@@ -703,10 +717,10 @@ namespace LanveLio.Automatic
             {
                 library.Lock();
                 sentence.Retranslate(tsr);
-                library.Unlock();
             }
             finally
             {
+                library.Unlock();
                 Unlock();
             }
 
@@ -747,8 +761,14 @@ namespace LanveLio.Automatic
                 }
 
                 library.Lock();
-                sentence.Retranslate(rtws.GetResult());
-                library.Unlock();
+                try
+                {
+                    sentence.Retranslate(rtws.GetResult());
+                }
+                finally
+                {
+                    library.Unlock();
+                }
             }
             finally
             {
@@ -788,10 +808,10 @@ namespace LanveLio.Automatic
             {
                 library.Lock();
                 sentence.Retranslate(TranslationSelectResult.FILTERED);
-                library.Unlock();
             }
             finally
             {
+                library.Unlock();
                 Unlock();
             }
 
@@ -803,14 +823,15 @@ namespace LanveLio.Automatic
         }
 
         /// <summary>
-        /// Shared by all four translate workers. After an error the chain stops here without
-        /// calling OnTranslateNext, so the translating flag stays true.
+        /// Shared by all four translate workers. After an error is reported the chain goes on with
+        /// the next job, so the queue still drains and the translating flag is cleared.
         /// </summary>
         private void translateWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Error != null)
             {
                 TranslateBackgroundError(e);
+                OnTranslateNext();
             }
             else
             {
@@ -1197,6 +1218,13 @@ namespace LanveLio.Automatic
             sdtwa.automaticDefaultTranslations = automaticDefaultTranslations;
             sdtwa.changedTranslation = changedTranslation;
 
+            // A send still running (or waiting for the lock) goes first; its completion starts
+            // this one.
+            if (sendDefaultTranslationsWorker.IsBusy)
+            {
+                toSend.Add(sdtwa);
+                return;
+            }
             sendDefaultTranslationsWorker.RunWorkerAsync(sdtwa);
         }
 

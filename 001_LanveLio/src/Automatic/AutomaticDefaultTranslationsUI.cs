@@ -260,7 +260,19 @@ namespace LanveLio.Automatic
         /// <summary>
         /// returns the list of default translations;
         /// </summary>
-        public BindingListWithRemoving<AutomaticDefaultTranslationUI> List { get { return defaultsList; } set { defaultsList = value; } }
+        public BindingListWithRemoving<AutomaticDefaultTranslationUI> List
+        {
+            get { return defaultsList; }
+            set
+            {
+                // the handlers move to the new list, so its changes and removals are still reported
+                defaultsList.ListChanged -= new ListChangedEventHandler(DefaultsList_Changed);
+                defaultsList.BeforeRemove -= new ListChangedEventHandler(DefaultsBefore_Remove);
+                defaultsList = value;
+                defaultsList.ListChanged += new ListChangedEventHandler(DefaultsList_Changed);
+                defaultsList.BeforeRemove += new ListChangedEventHandler(DefaultsBefore_Remove);
+            }
+        }
 
         private void OnListChange(AutomaticDefaultTranslationUI changedTranslation)
         {

@@ -166,8 +166,8 @@ namespace LanveLio.Automatic
 
         private void DisposePart ( bool disposing )
         {
-            // The engine outlives the window: a closed window takes none of its events, or the
-            // next window's translations would call into this one.
+            // The engine and the main window outlive this window: a closed window takes none of
+            // their events, or the next window's translations and lookups would call into this one.
             if (disposing)
             {
                 automaticCode.AutomaticMutexStateChanged -=
@@ -180,6 +180,20 @@ namespace LanveLio.Automatic
                     new AutomaticCode.AutomaticCodeMessageHandler(automaticCode_MessageReceived);
                 automaticCode.RulesLoaded -=
                     new AutomaticCode.AutomaticCodeRulesLoadedHandler(automaticCode_RulesLoaded);
+                mainForm.LookupComplete -=
+                    new MainFormBase.LookupCompleteEventHandler(mainForm_LookupComplete);
+                mainForm.LeftGrid.Enter -=
+                    new EventHandler(mainFormGrid_SelectionChanged);
+                mainForm.LeftGrid.SelectionChanged -=
+                    new EventHandler(mainFormGrid_SelectionChanged);
+                mainForm.RightGrid.Enter -=
+                    new EventHandler(mainFormGrid_SelectionChanged);
+                mainForm.RightGrid.SelectionChanged -=
+                    new EventHandler(mainFormGrid_SelectionChanged);
+                mainForm.SourceLanguageChanged -=
+                    new EventHandler(mainForm_SourceLanguageChanged);
+                mainForm.TargetLanguageChanged -=
+                    new EventHandler(mainForm_TargetLanguageChanged);
             }
         }
 
@@ -192,9 +206,10 @@ namespace LanveLio.Automatic
             editSourceTextBox.Clear();
             editTargetTextBox.Clear();
             // The engine is cleared too, so GridChanged starts again from an empty grid with no
-            // sentence selected.
+            // sentence or segment selected.
             automaticCode.Clear();
             currentSentenceNr = -1;
+            currentSegment = null;
             GC.Collect();
             translationEngineToolStripStatusLabel.Text = "All cleared.";
         }

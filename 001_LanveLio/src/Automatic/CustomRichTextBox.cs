@@ -23,8 +23,12 @@ namespace LanveLio.Automatic
             // there must be text in the clipboard
             if (!Clipboard.ContainsText())
                 return null;
-            // get the clipboard contents as a dataobject
-            IDataObject dataObj = Clipboard.GetDataObject();
+            // get a copy of the clipboard contents as a dataobject: the object the clipboard
+            // returns reads whatever the clipboard holds, also after we replace it
+            IDataObject clipObj = Clipboard.GetDataObject();
+            IDataObject dataObj = new DataObject();
+            foreach (String format in clipObj.GetFormats(false))
+                dataObj.SetData(format, clipObj.GetData(format, false));
             // get the rtf text, if there is no rtf text, there is no
             // use for this method.
             String rtfText = (String)dataObj.GetData(DataFormats.Rtf);
@@ -75,9 +79,13 @@ namespace LanveLio.Automatic
             // yes it was rich text!
             // make a new data object
             DataObject obj = new DataObject(DataFormats.Rtf, rtfText);
+            // keep the other formats, so a paste of another format (plain text) still finds it
+            foreach (String format in dataObj.GetFormats(false))
+                if (format != DataFormats.Rtf)
+                    obj.SetData(format, dataObj.GetData(format, false));
             // set it within the clipboard
             Clipboard.SetDataObject(obj);
-            // return the original.
+            // return the copy of the original.
             return dataObj;
         }
 

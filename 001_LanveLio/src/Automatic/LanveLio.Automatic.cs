@@ -95,6 +95,9 @@ namespace LanveLio.Automatic
                 // The new state is the inverse of the value that is still committed. The row index
                 // selects the filter.
                 bool select = !(bool)c.Value;
+                // The click is committed, so the cell is clean again and the next click on it
+                // raises this event too.
+                filtersDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
 
                 // call apply filters method 
                 currentSentence.Filter(c.RowIndex, select);
@@ -142,7 +145,7 @@ namespace LanveLio.Automatic
             this.filtersDataGridView.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.filtersDataGridView.Location = new System.Drawing.Point(12, 13);
             this.filtersDataGridView.Name = "filtersDataGridView";
-            this.filtersDataGridView.ReadOnly = true;
+            this.filtersDataGridView.ReadOnly = false;
             this.filtersDataGridView.Size = new System.Drawing.Size(493, 214);
             this.filtersDataGridView.TabIndex = 2;
             this.filtersDataGridView.CurrentCellDirtyStateChanged += new System.EventHandler(this.dataGridView1_CurrentCellDirtyStateChanged);
