@@ -158,6 +158,21 @@ namespace LanveLio.Tests
             // The browser opener is the host's; under Mono without one Process.Start throws.
             var e = Assert.Throws<Win32Exception>(() => Click(form, "sendToInternet1Button"));
             Assert.Contains("SendToInternet.sendToInternet_Click", e.StackTrace);
+
+            // internet.txt edited to give Google only a Dutch link, then read again: for an
+            // English word the button opens nothing.
+            string saved = File.ReadAllText("internet.txt");
+            try
+            {
+                File.WriteAllText("internet.txt", "Google google.png http://www.google.nl/search?q=<WORD>\n");
+                Euroglot.Euroglot.InternetLinks.Read();
+                Click(form, "sendToInternet1Button");
+            }
+            finally
+            {
+                File.WriteAllText("internet.txt", saved);
+                Euroglot.Euroglot.InternetLinks.Read();
+            }
         }
 
         [Fact]
@@ -278,11 +293,21 @@ namespace LanveLio.Tests
         [Fact]
         public void CancelledDialogsChangeNothing()
         {
+            Euroglot.Euroglot.Configuration.ToolbarOption = 2;
+            Euroglot.Euroglot.SaveConfig();
             Program.WithDialogs(() => Click(form, "settingsWindowMenuItem"), d =>
             {
                 Get<ComboBox>(d, "screenLanguageComboBox").SelectedIndex = 0;
                 Click(d, "cancelButton");
             });
+            // Reset, then Cancel.
+            Program.WithDialogs(() => Click(form, "settingsWindowMenuItem"), d =>
+            {
+                Click(d, "resetButton");
+                Click(d, "cancelButton");
+            });
+            Assert.Equal(2, Euroglot.Euroglot.Configuration.ToolbarOption);
+            Assert.Equal(2, new Euroglot.Properties.Settings().ToolbarOption);
             Program.WithDialogs(() => Click(form, "dictionariesMenuItem"), d =>
             {
                 Get<CheckBox>(d, "mainWDBEnableCheckBox").Checked = false;
@@ -296,6 +321,57 @@ namespace LanveLio.Tests
             Assert.Equal("&Look up", Get<Button>("lookupButton").Text);
             Enter("bank");
             Assert.Equal(3, Rows(form.LeftGrid).Length);
+        }
+
+        [Fact]
+        public void ReadingScreenSettingsShowTheStoredLooks()
+        {
+            Euroglot.Euroglot.Configuration.readingScreenFont = new System.Drawing.Font("DejaVu Sans", 14f);
+            Euroglot.Euroglot.Configuration.readingScreenTooltipFont = new System.Drawing.Font("DejaVu Sans", 16f);
+            Euroglot.Euroglot.Configuration.readingScreenTooltipBackColor = System.Drawing.Color.LightBlue;
+            Euroglot.Euroglot.Configuration.readingScreenTooltipForeColor = System.Drawing.Color.DarkRed;
+            using (ReadingScreenSettingsForm settings = new ReadingScreenSettingsForm())
+            {
+                settings.Show();
+                ReadingScreenToolTip tip = Get<ReadingScreenToolTip>(settings, "exampleReadingScreenToolTip");
+                Assert.Equal(14f, Get<RichTextBox>(settings, "exampleTextBox").Font.Size);
+                Assert.Equal(16f, tip.Font.Size);
+                Assert.Equal(System.Drawing.Color.LightBlue, tip.BackColor);
+                Assert.Equal(System.Drawing.Color.DarkRed, tip.ForeColor);
+            }
+            // Tools > Settings, Reading Screen page.
+            float size = 0;
+            Program.WithDialogs(() => Click(form, "settingsWindowMenuItem"), d =>
+            {
+                size = Get<RichTextBox>(d, "readingScreenExampleTextBox").Font.Size;
+                Click(d, "cancelButton");
+            });
+            Assert.Equal(14f, size);
+        }
+
+        [Fact]
+        public void AutomaticLibraryErrorAbortEndsTheProgram()
+        {
+            Euroglot.Euroglot.InitAutomaticLibrary();
+            try
+            {
+                Action error = () => typeof(Automatic.AutomaticCode).GetMethod("OnError", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(Euroglot.Euroglot.automaticCode, new object[] { new ApplicationException("Loading grammar failed.") });
+                // The error arrives on the UI thread; the user answers Abort.
+                var shown = Program.WithDialogs(error, d => d.DialogResult = DialogResult.Abort);
+                Assert.StartsWith("An error in the automatic library has occured.", Assert.Single(shown));
+                Assert.True(form.IsDisposed);
+
+                // Before the main form exists.
+                form = Program.CreateMainForm();
+                typeof(Euroglot.Euroglot).GetField("mainForm", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+                Program.WithDialogs(error, d => d.DialogResult = DialogResult.Abort);
+                Assert.True(form.IsDisposed);
+            }
+            finally
+            {
+                Euroglot.Euroglot.ExitAutomaticLibrary();
+            }
         }
 
         [Fact]

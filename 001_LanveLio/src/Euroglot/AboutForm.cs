@@ -219,6 +219,15 @@ namespace LanveLio.Euroglot
 			Close();
 		}
 
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			// The credits stop scrolling once the box is closed.
+			startScrollTimer.Dispose();
+			if (scrollTimer != null)
+				scrollTimer.Dispose();
+			base.OnFormClosed(e);
+		}
+
 
 		private void websiteLinkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{

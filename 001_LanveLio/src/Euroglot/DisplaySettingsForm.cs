@@ -16,6 +16,7 @@ namespace LanveLio.Euroglot
         protected Properties.Settings config;
         protected EuroglotLib library;
         protected SendToInternet links;
+        private bool resetPressed;
         private System.ComponentModel.IContainer components;
         protected Button cancelButton;
         protected Button okButton;
@@ -139,6 +140,7 @@ namespace LanveLio.Euroglot
             this.activeChannelsLabel.Text = library.GetResource("actieveinternetlinks");
             this.barButtonsLabel.Text = library.GetResource("internetlinkknoppen");
             FillScreenLanguageComboBox();
+            UpdateToolbarOptions();
             FillToolbarComboBox();
         }
 
@@ -195,7 +197,10 @@ namespace LanveLio.Euroglot
 
         private void okButton_Click(object sender, EventArgs e)
         {
-            // Settings are written before the form closes. Cancel closes without saving.
+            // Settings are written before the form closes; after Reset, over the restored
+            // defaults. Cancel closes without saving.
+            if (this.resetPressed)
+                this.config.Reset();
             this.SaveSettings();
             this.DialogResult = DialogResult.OK;
             this.Close();
@@ -235,17 +240,23 @@ namespace LanveLio.Euroglot
                 MessageBox.Show("An invalid font was selected and cannot be applied.");
                 this.appearanceGrid.Font = origFont;
             }
+            fontDialog.Dispose();
         }
 
         protected void resetButton_Click(object sender, EventArgs e)
         {
-            // Reset restores the defaults and guesses the screen language again. Nothing is saved
-            // until OK, so Cancel still leaves the stored settings as they were.
-            this.config.Reset();
+            // Reset shows the defaults and guesses the screen language again. The stored settings
+            // are reset only on OK, so Cancel still leaves them as they were.
+            Properties.Settings stored = this.config;
+            this.config = new Properties.Settings();
+            foreach (System.Configuration.SettingsProperty p in this.config.Properties)
+                this.config[p.Name] = new System.Configuration.SettingsPropertyValue(p).PropertyValue;
             this.config.ScreenLanguage = Generic.GuessScreenLanguage();
             // The combo boxes were filled on Load and are not refilled here, so the restored
             // indexes must fit the existing items.
             this.LoadSettings();
+            this.config = stored;
+            this.resetPressed = true;
         }
 
         private void SettingsForm_Load(object sender, EventArgs e)

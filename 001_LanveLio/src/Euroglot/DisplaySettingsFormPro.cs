@@ -436,6 +436,7 @@ namespace LanveLio.Euroglot
 			this.readingScreenSelectedTooltipFont = config.readingScreenTooltipFont;
 			this.readingScreenSelectedTooltipBackColor = config.readingScreenTooltipBackColor;
 			this.readingScreenSelectedTooltipForeColor = config.readingScreenTooltipForeColor;
+			this.readingScreenExampleTextBox.Font = this.readingScreenSelectedTextBoxFont;
 			this.exampleReadingScreenToolTip.Font = this.readingScreenSelectedTooltipFont;
 			this.exampleReadingScreenToolTip.BackColor = this.readingScreenSelectedTooltipBackColor;
 			this.exampleReadingScreenToolTip.ForeColor = this.readingScreenSelectedTooltipForeColor;
@@ -548,6 +549,7 @@ namespace LanveLio.Euroglot
 				}
 			} catch(ArgumentException ) {
 				MessageBox.Show("An invalid font was selected and cannot be applied.");
+				this.readingScreenSelectedTooltipFont = savedFont;
 				this.exampleReadingScreenToolTip.Font = savedFont;
 			}
 		}
@@ -578,10 +580,9 @@ namespace LanveLio.Euroglot
 
 		private void readingScreenTextboxFontButton_Click(object sender, System.EventArgs e)
 		{
-			// Unlike the tooltip handler, this keeps the example box's font rather than the stored
-			// selection. The two differ until a font has been picked here, because LoadSettings
-			// does not apply the loaded font to the box.
-			Font savedFont = this.readingScreenExampleTextBox.Font;
+			// Kept so the selection and the example box can go back to it if the chosen font is
+			// rejected, as in the tooltip handler.
+			Font savedFont = this.readingScreenSelectedTextBoxFont;
 			FontDialog dialog = new FontDialog();
 			dialog.Font = this.readingScreenExampleTextBox.Font;
 			dialog.AllowScriptChange = false;
@@ -597,6 +598,7 @@ namespace LanveLio.Euroglot
 				}
 			} catch(ArgumentException ) {
 				MessageBox.Show("An invalid font was selected and cannot be applied.");
+				this.readingScreenSelectedTextBoxFont = savedFont;
 				this.readingScreenExampleTextBox.Font = savedFont;
 			}
 		}

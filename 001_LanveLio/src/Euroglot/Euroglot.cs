@@ -858,11 +858,14 @@ namespace LanveLio.Euroglot
 				}
 				finally
 				{
-					// Exits only when called off the UI thread. On the UI thread, Abort leaves the
-					// program running.
-					if (res == DialogResult.Abort && mainForm.InvokeRequired)
+					// Abort exits, through the main form when called off its thread.
+					if (res == DialogResult.Abort && mainForm != null && mainForm.InvokeRequired)
 					{
 						mainForm.Invoke((MethodInvoker)delegate { Application.Exit(); });
+					}
+					else if (res == DialogResult.Abort)
+					{
+						Application.Exit();
 					}
 				}
 			}
@@ -876,8 +879,10 @@ namespace LanveLio.Euroglot
 				}
 				finally
 				{
-					if (res == DialogResult.Abort && mainForm.InvokeRequired)
+					if (res == DialogResult.Abort && mainForm != null && mainForm.InvokeRequired)
 						mainForm.Invoke((MethodInvoker)delegate { Application.Exit(); });
+					else if (res == DialogResult.Abort)
+						Application.Exit();
 				}
 			}
 		}

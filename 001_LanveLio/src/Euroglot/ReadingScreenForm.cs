@@ -420,19 +420,23 @@ namespace LanveLio.Euroglot
             }
 
             // The library is held locked for the whole lookup, so calls into it from other threads
-            // wait until the worker finishes.
+            // wait until the worker finishes; it is released also when the lookup throws.
             library.Lock();
-            
-            // Only LookupWorkerArguments are processed. For any other argument, e.Result stays
-            // null.
-            if(e.Argument.GetType() == typeof(LookupWorkerArguments))
+            try
             {
-                LookupWorkerArguments args = (LookupWorkerArguments)e.Argument;
-                lookupWorker_DoWork_Lookup(ref worker, ref args);
-                e.Result = args;
+                // Only LookupWorkerArguments are processed. For any other argument, e.Result stays
+                // null.
+                if(e.Argument.GetType() == typeof(LookupWorkerArguments))
+                {
+                    LookupWorkerArguments args = (LookupWorkerArguments)e.Argument;
+                    lookupWorker_DoWork_Lookup(ref worker, ref args);
+                    e.Result = args;
+                }
             }
-
-            library.Unlock();
+            finally
+            {
+                library.Unlock();
+            }
         }
         
         /// <summary>

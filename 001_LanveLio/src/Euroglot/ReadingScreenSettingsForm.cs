@@ -26,8 +26,8 @@ namespace LanveLio.Euroglot
         }
 
         /// <summary>
-        /// Copies the stored options into working fields; nothing reaches config until
-        /// SaveSettings, so Cancel discards every change made in the dialog.
+        /// Copies the stored options into working fields and the previews; nothing reaches config
+        /// until SaveSettings, so Cancel discards every change made in the dialog.
         /// </summary>
         protected virtual void LoadSettings()
         {
@@ -36,6 +36,10 @@ namespace LanveLio.Euroglot
             selectedTooltipFont = config.readingScreenTooltipFont;
             selectedTooltipBackColor = config.readingScreenTooltipBackColor;
             selectedTooltipForeColor = config.readingScreenTooltipForeColor;
+            exampleTextBox.Font = selectedTextBoxFont;
+            exampleReadingScreenToolTip.Font = selectedTooltipFont;
+            exampleReadingScreenToolTip.BackColor = selectedTooltipBackColor;
+            exampleReadingScreenToolTip.ForeColor = selectedTooltipForeColor;
         }
 
         /// <summary>
@@ -122,8 +126,9 @@ namespace LanveLio.Euroglot
 
         private void fontButton_Click(object sender, EventArgs e)
         {
-            // Kept so the preview can be restored if applying the chosen font throws.
-            var f2 = exampleReadingScreenToolTip.Font;
+            // Kept so the selection and the preview can be restored if applying the chosen font
+            // throws.
+            var f2 = selectedTooltipFont;
 
             var f = new FontDialog();
             f.Font = exampleReadingScreenToolTip.Font;
@@ -147,6 +152,7 @@ namespace LanveLio.Euroglot
             catch (ArgumentException)
             {
                 MessageBox.Show("An invalid font was selected and cannot be applied.");
+                selectedTooltipFont = f2;
                 exampleReadingScreenToolTip.Font = f2;
             }
         }
@@ -157,7 +163,7 @@ namespace LanveLio.Euroglot
         /// </summary>
         private void font2Button_Click(object sender, EventArgs e)
         {
-            var f2 = this.exampleTextBox.Font;
+            var f2 = this.selectedTextBoxFont;
 
             var f = new FontDialog();
             f.Font = this.exampleTextBox.Font;
@@ -178,6 +184,7 @@ namespace LanveLio.Euroglot
             catch (ArgumentException)
             {
                 MessageBox.Show("An invalid font was selected and cannot be applied.");
+                this.selectedTextBoxFont = f2;
                 this.exampleTextBox.Font = f2;
             }
         }

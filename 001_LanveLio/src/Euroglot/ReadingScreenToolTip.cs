@@ -146,7 +146,7 @@ namespace LanveLio.Euroglot
 						fittedText+="\n";
 						widthSoFar = 0;
 					}
-					if(i != 0)
+					if(i != 0 && widthSoFar != 0.0)
 						fittedText+=" ";
 					
 					fittedText+= words[n][i];

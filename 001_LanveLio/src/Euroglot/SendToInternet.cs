@@ -166,9 +166,8 @@ namespace LanveLio.Euroglot
             {
                 foreach (Channel ch in channels)
                 {
-                    // The cast throws InvalidCastException when the sender is a toolbar button
-                    // that matched no channel, because it is not a ToolStripMenuItem.
-                    if (ch.menuItems.Contains((ToolStripMenuItem)sender))
+                    // A toolbar button that matched no link is no menu item, so nothing opens.
+                    if (ch.menuItems.Contains(sender as ToolStripMenuItem))
                         url = ch.link.Link(e.language);
                 }
             }
