@@ -308,6 +308,9 @@ namespace LanveLio.Euroglot
 			{
 				readingScreenMenuItem.Checked = false;
 				readingScreenForm=null;
+				// The closed reading screen's handler leaves the event, so the event no longer
+				// keeps that form alive or calls into it.
+				CloseReadingScreen = mainFormPro_CloseReadingScreen;
 			}
 		}
 
