@@ -196,6 +196,66 @@ namespace LanveLio.Tests
         }
 
         [Fact]
+        public void ALongSentenceIsShownOnOneLineOfAWideWindow()
+        {
+            // Thirty-eight words and marks: two lines of the window, one line once it fills the
+            // screen.
+            string sentence = "I go to it and I go to it and I go to it and I go to it and I go to it and I go to it and I go to it and I go.";
+            TranslateText(sentence);
+            Assert.Equal(3, form.SourceGrid.LinesForSentence(0));
+
+            form.Bounds = Screen.PrimaryScreen.WorkingArea;
+            Application.DoEvents();
+            Assert.Equal(2, form.SourceGrid.LinesForSentence(0));
+            Assert.Equal(sentence, form.SourceGrid.Text.Trim());
+        }
+
+        [Fact]
+        public void NewGridDataReplacesWhatTheGridShowsAndSelects()
+        {
+            TranslateText(Text);
+            ClickWord(1, 1);
+            AutomaticGrid grid = form.SourceGrid;
+            Assert.Equal(1, grid.SelectedSentenceNr);
+
+            // Only the first sentence: the second one, selected, is gone, and so is the range
+            // clicked in it.
+            AutomaticGridContentData first = new AutomaticGridContentData();
+            first.sourceLines.Add(E.automaticCode.Grid.sourceLines[0]);
+            first.targetLines.Add(E.automaticCode.Grid.targetLines[0]);
+            grid.GridData = first;
+            Assert.Null(grid.SelectedSentence);
+            Assert.False(grid.HasSelection);
+            Assert.Equal("I walked to the bank.", grid.Text.Trim());
+
+            // No sentences: nothing is shown.
+            grid.GridData = new AutomaticGridContentData();
+            Assert.Equal("", grid.Text);
+        }
+
+        [Fact]
+        public void AClickedWordIsShownAsTheTextRangeItMakes()
+        {
+            TranslateText("I walked to the bank.");
+            ClickWord(0, 4);
+            Assert.Equal("bank", form.SourceGrid.SelectedText);
+
+            Control content = (Control)Get(form.SourceGrid, "content");
+            AutomaticWordUI w = (AutomaticWordUI)Call(content, "FindInDisplayData", E.automaticCode.Grid.sourceLines[0][4]);
+            int blue = 0;
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(content.Width, content.Height))
+            {
+                using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+                    Call(content, "DrawGrid", g);
+                for (int x = (int)w.Bounds.Left; x < (int)w.Bounds.Right; x++)
+                    for (int y = (int)w.Bounds.Top; y < (int)w.Bounds.Bottom; y++)
+                        if (bitmap.GetPixel(x, y).ToArgb() == System.Drawing.Color.Blue.ToArgb())
+                            blue++;
+            }
+            Assert.True(blue > 0);
+        }
+
+        [Fact]
         public void StopEmptiesTheQueue()
         {
             // The first sentence's worker waits for the dictionary while Stop is clicked.

@@ -55,7 +55,7 @@ namespace LanveLio.Automatic.Grid
 			// that stays in effect.
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
 			AddControls();
-			toolTip = new ToolTip();
+			toolTip = new ToolTip(components);
 			// Zero delays and ShowAlways make tips appear at once, even when the form is not
 			// active.
 			toolTip.ShowAlways = true;

@@ -125,7 +125,7 @@ namespace LanveLio.Automatic.Grid {
 
 
             // Zero delays so a remark appears as soon as the pointer enters a line that has one.
-            toolTip = new System.Windows.Forms.ToolTip();
+            toolTip = new System.Windows.Forms.ToolTip(components);
             toolTip.ShowAlways = true;
             toolTip.ReshowDelay = 0;
             toolTip.InitialDelay = 0;
@@ -229,9 +229,9 @@ namespace LanveLio.Automatic.Grid {
             linesInSentence.Clear();
             measuring = true;
             List<AutomaticLineData> lineData = ActiveSegmentData;
+            displayData.Clear();
             if (lineData != null) {
                 if (lineData.Count > 0) {
-                    displayData.Clear();
                     if (displayAs == GridDisplayType.none) {
                         foreach (AutomaticLineData sentence in lineData) {
                             AutomaticLineUI line = new AutomaticLineUI(sentence);
@@ -304,7 +304,6 @@ namespace LanveLio.Automatic.Grid {
                         // A new GridDisplayType value needs its own layout branch here.
                         throw new Exception("Invalid GridDisplayType");
                     }
-                    g.Dispose();
 
                     //this way, when we are resized and lines are about to be rewordwrapped,
                     //the scroll position is not changed.  This prevents any flickering when being scrolled.
@@ -352,6 +351,7 @@ namespace LanveLio.Automatic.Grid {
                     }
                 }
             }
+            g.Dispose();
 
             // Events are raised only on a real change, so listeners do not reset scroll bars
             // during a re-measure that changes nothing.
@@ -574,7 +574,9 @@ namespace LanveLio.Automatic.Grid {
             AutomaticLineUI line = GetLineOfRemarkByPoint(p);
             if (line != lineOfRemark || wasModifierDown != isModifierDown) {
                 lineOfRemark = line;
-                ShowRemark(p);
+                // The tooltip is placed in control coordinates, so the scroll offset is taken off
+                // again.
+                ShowRemark(new Point(p.X - ScrollOffset.X, p.Y - ScrollOffset.Y));
             }
         }
 
@@ -767,7 +769,8 @@ namespace LanveLio.Automatic.Grid {
             // The walk follows prev or next, depending on which end of the range comes first in
             // the chain.
             bool forwards = selectTo.ComesAfter(selectFrom);
-            while (w != selectTo && w != null) {
+            // The end word is drawn too, so a one-word range shows that word.
+            while (w != null) {
                 DrawBounds(g, w.Bounds, WordState.TextSelected);
                 p.X = w.Bounds.X;
                 p.Y = w.Bounds.Y;
@@ -775,6 +778,9 @@ namespace LanveLio.Automatic.Grid {
                 p.X -= ScrollOffset.X;
                 p.Y -= ScrollOffset.Y;
                 g.DrawString(w.Text, this.Font, selTextBrush, p);
+                if (w == selectTo) {
+                    break;
+                }
                 if (forwards) {
                     w = w.next;
                 }
@@ -782,6 +788,7 @@ namespace LanveLio.Automatic.Grid {
                     w = w.prev;
                 }
             }
+            selTextBrush.Dispose();
         }
 
         private void DrawLines(Graphics g, List<AutomaticLineUI> displayData) {
@@ -927,10 +934,13 @@ namespace LanveLio.Automatic.Grid {
                 Point offset = ScrollOffset;
                 bounds.Offset(-offset.X, -ScrollOffset.Y);
                 bounds.Inflate(1, 1);
-                Brush boundsColor = new LinearGradientBrush(bounds, boundsColorBegin, boundsColorEnd, LinearGradientMode.Vertical);
-                g.FillRectangle(boundsColor, System.Drawing.Rectangle.Round(bounds));
+                using (Brush boundsColor = new LinearGradientBrush(bounds, boundsColorBegin, boundsColorEnd, LinearGradientMode.Vertical)) {
+                    g.FillRectangle(boundsColor, System.Drawing.Rectangle.Round(bounds));
+                }
 
-                g.DrawRectangle(new System.Drawing.Pen(pencolor), System.Drawing.Rectangle.Round(bounds));
+                using (Pen pen = new System.Drawing.Pen(pencolor)) {
+                    g.DrawRectangle(pen, System.Drawing.Rectangle.Round(bounds));
+                }
     }
         #endregion
         #region get/set
@@ -965,13 +975,19 @@ namespace LanveLio.Automatic.Grid {
 
         /// <summary>
         /// The setter wraps the value in a new AutomaticGridContentDataUI and clears the selected
-        /// word before the re-measure.
+        /// word and the text range before the re-measure. The selected sentence is kept while the
+        /// new data still has it.
         /// </summary>
         public AutomaticGridContentData GridData {
             get { return gridData; }
             set {
                 gridData = new AutomaticGridContentDataUI(value);
                 SelectedWord = null;
+                selectFrom = null;
+                selectTo = null;
+                if (selectedSentence >= ActiveSegmentData.Count) {
+                    selectedSentence = -1;
+                }
                 MeasureGrid();
             }
         }
@@ -1124,7 +1140,7 @@ namespace LanveLio.Automatic.Grid {
                 bool space = false;
                 while (cur != null) {
                     space = cur.prev == null || (cur.LexicalSegment != null && cur.LexicalSegment.IsRClitic);
-                    text += cur.GetString(cur == selectFrom ? true : space);
+                    text += cur.GetString(space);
                     cur = cur.next;
                 }
                 return text;

@@ -172,12 +172,20 @@ namespace LanveLio.Automatic.Grid
                     words.Add(w);
             }
             StringFormat stringFormat = new StringFormat();
-            stringFormat.SetMeasurableCharacterRanges(ranges);
 
             // Each region returned lines up with one non-blank range, and the words list was
             // filtered the same way, so words[i] is the word for measRegion[i]. A word that is
             // blank by Trim() in one form but not the other would break this pairing.
-            Region[] measRegion = g.MeasureCharacterRanges(txt, f, new Rectangle(0, 0, 10000, 10000), stringFormat);
+            // GDI+ measures at most 32 ranges in one call, so they are measured 32 at a time.
+            List<Region> measured = new List<Region>();
+            for (int start = 0; start < ranges.Length; start += 32)
+            {
+                CharacterRange[] part = new CharacterRange[Math.Min(32, ranges.Length - start)];
+                Array.Copy(ranges, start, part, 0, part.Length);
+                stringFormat.SetMeasurableCharacterRanges(part);
+                measured.AddRange(g.MeasureCharacterRanges(txt, f, new Rectangle(0, 0, 10000, 10000), stringFormat));
+            }
+            Region[] measRegion = measured.ToArray();
             for (int i = 0; i < measRegion.Length; i++)
             {
                 AutomaticWordUI w = words[i];
@@ -234,6 +242,8 @@ namespace LanveLio.Automatic.Grid
                 }
                 if (rt > LanveLio.Euroglot.Types.AutomaticLineRemark.RemarkType.None)
                 {
+                    if (this.remarksImage != null)
+                        this.remarksImage.Dispose();
                     switch (rt)
                     {
                         case LanveLio.Euroglot.Types.AutomaticLineRemark.RemarkType.Help:
@@ -274,6 +284,7 @@ namespace LanveLio.Automatic.Grid
                 loc.Y -= scrollOffset.Y;
 
                 g.DrawString(w.Text, font, b, loc);
+                b.Dispose();
             }
         }
         private PointF location;
