@@ -552,6 +552,7 @@ namespace LanveLio.Euroglot
 				this.readingScreenSelectedTooltipFont = savedFont;
 				this.exampleReadingScreenToolTip.Font = savedFont;
 			}
+			dialog.Dispose();
 		}
 
 		private void readingScreenTooltipBackgroundButton_Click(object sender, System.EventArgs e)
@@ -601,6 +602,7 @@ namespace LanveLio.Euroglot
 				this.readingScreenSelectedTextBoxFont = savedFont;
 				this.readingScreenExampleTextBox.Font = savedFont;
 			}
+			dialog.Dispose();
 		}
 
 		/// <summary>

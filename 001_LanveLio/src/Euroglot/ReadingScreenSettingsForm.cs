@@ -155,6 +155,7 @@ namespace LanveLio.Euroglot
                 selectedTooltipFont = f2;
                 exampleReadingScreenToolTip.Font = f2;
             }
+            f.Dispose();
         }
 
         /// <summary>
@@ -187,6 +188,7 @@ namespace LanveLio.Euroglot
                 this.selectedTextBoxFont = f2;
                 this.exampleTextBox.Font = f2;
             }
+            f.Dispose();
         }
 
 

@@ -185,11 +185,13 @@ namespace LanveLio.Automatic.Grid
                 stringFormat.SetMeasurableCharacterRanges(part);
                 measured.AddRange(g.MeasureCharacterRanges(txt, f, new Rectangle(0, 0, 10000, 10000), stringFormat));
             }
+            stringFormat.Dispose();
             Region[] measRegion = measured.ToArray();
             for (int i = 0; i < measRegion.Length; i++)
             {
                 AutomaticWordUI w = words[i];
                 w.Bounds = measRegion[i].GetBounds(g);
+                measRegion[i].Dispose();
                 if (this.Remarks.Count != 0)
                     w.Bounds.Offset(new PointF(REMARKS_SHIELD_SIZE.Width, 0));
                 w.Bounds.Offset(location);
