@@ -67,10 +67,12 @@ namespace LanveLio.Tests
                 ((ToolStripItem)item).PerformClick();
         }
 
-        // Waits until the queue is done and the window has shown the result.
+        // Waits until the sends of "always use" records and the queue are done and the window has
+        // shown the result.
         void WaitTranslated()
         {
-            WaitFor(() => !E.automaticCode.Translating && !E.automaticCode.IsLocked());
+            WaitFor(() => !((System.ComponentModel.BackgroundWorker)Get(E.automaticCode, "sendDefaultTranslationsWorker")).IsBusy
+                && !E.automaticCode.Translating && !E.automaticCode.IsLocked());
             for (int i = 0; i < 10; i++)
             {
                 System.Threading.Thread.Sleep(20);
@@ -356,6 +358,13 @@ namespace LanveLio.Tests
             Assert.Equal("Ufer", list.Rows[0].Cells["TranslationText"].Value);
 
             list.Rows[0].Selected = true;
+            DeleteSelectedAndSeeThemUndone(list, path);
+        }
+
+        // The Delete key on the list's selected rows: their records leave the list's file and the
+        // text is translated again without them.
+        void DeleteSelectedAndSeeThemUndone(DataGridView list, string path)
+        {
             Call(list, "ProcessDeleteKey", Keys.Delete);
             WaitTranslated();
             Assert.Equal("I gehen to the Bank.", Target(0));
@@ -377,7 +386,6 @@ namespace LanveLio.Tests
                 Call(main.RightGrid, "OnContextMenu", new System.Drawing.Point(5, 5));
                 ((ContextMenuStrip)Get(main, "gridMenu")).Close();
                 ((ToolStripMenuItem)Get(main, "alwaysUseThisTranslationMenuItem")).PerformClick();
-                WaitFor(() => !((System.ComponentModel.BackgroundWorker)Get(E.automaticCode, "sendDefaultTranslationsWorker")).IsBusy);
                 WaitTranslated();
             });
             Assert.Single(shown);
@@ -404,13 +412,7 @@ namespace LanveLio.Tests
             Assert.Equal(2, list.Rows.Count);
             list.Rows[0].Selected = true;
             list.Rows[1].Selected = true;
-            Call(list, "ProcessDeleteKey", Keys.Delete);
-            WaitFor(() => !((System.ComponentModel.BackgroundWorker)Get(E.automaticCode, "sendDefaultTranslationsWorker")).IsBusy);
-            WaitTranslated();
-            Assert.Equal("I gehen to the Bank.", Target(0));
-            Assert.Equal("nachschlagen xyzzy at the Bank.", Target(1));
-            Assert.DoesNotContain("Ufer", System.IO.File.ReadAllText(path));
-            System.IO.File.Delete(path);
+            DeleteSelectedAndSeeThemUndone(list, path);
         }
 
         [Fact]
