@@ -34,7 +34,7 @@ public class AutomaticLineData : List<AutomaticWordData> {
     /// original, so AddRemarks on either line shows in both.
     /// </summary>
     public AutomaticLineData(AutomaticLineData org)
-        : base((IEnumerable<AutomaticWordData>)org) {
+        : base(org) {
         this.remarks = org.remarks;
         this.trace = org.trace;
         this.language = org.language;
@@ -43,7 +43,7 @@ public class AutomaticLineData : List<AutomaticWordData> {
     public AutomaticLineData(List<AutomaticLineRemark> remarks,
                              List<AutomaticWordData> words,
                              int lang)
-        : base((IEnumerable<AutomaticWordData>)words) {
+        : base(words) {
         // A null remarks list is replaced by an empty one, so AddRemarks and TooltipText can run.
         if (remarks == null) {
             this.remarks = new List<AutomaticLineRemark>();
@@ -58,7 +58,7 @@ public class AutomaticLineData : List<AutomaticWordData> {
                              List<AutomaticLineRemark> remarks,
                              List<AutomaticWordData> words,
                              int lang)
-        : base((IEnumerable<AutomaticWordData>)words) {
+        : base(words) {
         // Here remarks and trace are taken as given; AddRemarks and TooltipText need remarks to be
         // non-null.
         this.remarks    = remarks;

@@ -19,7 +19,7 @@ public enum AuthCodeProduct {
 }
 #endregion
 
-#region AuthCodeProduct
+#region AuthCodeState
 
 public enum AuthCodeState {
     None,           // typicall state

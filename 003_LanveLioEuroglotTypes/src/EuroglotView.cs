@@ -15,20 +15,20 @@ public class EuroglotView {
     /// sides still belongs together.
     /// </summary>
     public void SortSource() {
-        WordRows hren = new WordRows();
-        WordRows frau = new WordRows();
+        WordRows unsortedSource = new WordRows();
+        WordRows sortedTarget = new WordRows();
         foreach (WordRow r in Source) {
-            hren.Add(r);
+            unsortedSource.Add(r);
         }
         Source.Sort(WordRows.Compare);
-        int stufe, tal;
-        for (stufe = 0; stufe < Source.Count; stufe++) {
+        int i, index;
+        for (i = 0; i < Source.Count; i++) {
             // IndexOf finds each row by reference, because WordRow does not override Equals;
             // Target needs at least as many rows as Source.
-            tal = hren.IndexOf(Source[stufe]);
-            frau.Add(Target[tal]);
+            index = unsortedSource.IndexOf(Source[i]);
+            sortedTarget.Add(Target[index]);
         }
-        Target = frau;
+        Target = sortedTarget;
     }
 
     /// <summary>
