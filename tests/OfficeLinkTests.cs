@@ -11,7 +11,7 @@ using X = Microsoft.Office.Interop.Excel;
 
 namespace LanveLio.Tests
 {
-    // Jobs 24-26: LanveLio.OfficeLink against the Word/Excel stand-in (stubs/Office).
+    // LanveLio.OfficeLink against the Word/Excel stand-in (stubs/Office).
     public class OfficeLinkTests
     {
         static object missing = Type.Missing;
@@ -51,7 +51,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job24_WordSelectionIsReadTypedIntoAndSwitchedTo()
+        public void WordSelectionIsReadTypedIntoAndSwitchedTo()
         {
             Assert.Null(WordLink.GetActiveApplication());
             W.Application word = StartWord("Das Haus ist gross. Der Baum ist alt.");
@@ -87,7 +87,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job25_WordDocumentSentencesComeWithTheirLayoutAndKeepIt()
+        public void WordDocumentSentencesComeWithTheirLayoutAndKeepIt()
         {
             W.Application word = new W.ApplicationClass();
             WordLink link = WordLink.GetActiveApplication();
@@ -129,7 +129,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job26_ExcelCellIsReadAndWrittenAndWorkbooksAreManaged()
+        public void ExcelCellIsReadAndWrittenAndWorkbooksAreManaged()
         {
             X.Application excel = new X.ApplicationClass();
             excel.Workbooks.Add(null);

@@ -22,8 +22,7 @@ namespace LanveLio.OfficeLink
 
         new public static ExcelLink GetInstance(Microsoft.Office.Interop.Excel.Application application)
         {
-            ExcelLink app = new ExcelLink(application);
-            return app;
+            return new ExcelLink(application);
         }
 
         private ExcelLink(Microsoft.Office.Interop.Excel.Application application): base(application)

@@ -167,7 +167,7 @@ namespace LanveLio.OfficeLink {
 						return null;
 					}
 					// Caches the text so SelectionChanged can compare against the last text read.
-					lastSelectionText = (string)appSelectedText;
+					lastSelectionText = appSelectedText;
 					return lastSelectionText;
 				} catch (COMException ex) {
 					ce = ex;

@@ -15,6 +15,6 @@ namespace LanveLio.OfficeLink
         /// Takes a window handle from FindWindow to bring that application to the front.
         /// </summary>
         [DllImport("user32.dll")]
-        public static extern void SetForegroundWindow(int handler);
+        public static extern void SetForegroundWindow(int handle);
     }
 }

@@ -286,8 +286,7 @@ namespace LanveLio.OfficeLink
 					// Text inserts the text at the end of the document rather than overwriting
 					// anything.
 					object docEnd = selectedDocument.Content.End;
-					object docEndLess1 = docEnd;
-					ReplaceRangeText( selectedDocument.Range( ref docEndLess1, ref docEnd ), text );
+					ReplaceRangeText( selectedDocument.Range( ref docEnd, ref docEnd ), text );
 				}
 				catch ( COMException e )
 				{
@@ -959,18 +958,14 @@ namespace LanveLio.OfficeLink
 			object start = selectedDocument.Content.Start;
 			object end = selectedDocument.Content.End;
 			m.Range contentRange;
-			object range1 = start;
-			object range2 = end;
-			contentRange = selectedDocument.Range( ref range1, ref range2 );
+			contentRange = selectedDocument.Range( ref start, ref end );
 			contentRange.Copy();
 			// Switching the selected document changes which document selectedDocument refers to,
 			// so the paste target has to be read again after the switch.
 			documentSelected = newDoc;
 			start = selectedDocument.Content.Start;
 			end = selectedDocument.Content.End;
-			object range3 = start;
-			object range4 = end;
-			contentRange = selectedDocument.Range( ref range3, ref range4 );
+			contentRange = selectedDocument.Range( ref start, ref end );
 			contentRange.Paste();
 			documentSelected = d;
 			return newDoc;

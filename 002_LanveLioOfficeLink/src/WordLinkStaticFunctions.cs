@@ -42,9 +42,9 @@ namespace LanveLio.OfficeLink
 
 		public virtual LayoutElement NewLayoutElement(int start, int end, IComparable value)
 		{
-			// The base element carries the cast default type. Every concrete scan here overrides
+			// The base element carries the default type. Every concrete scan here overrides
 			// this.
-			return new LayoutElement((LayoutType)(DEFAULT_LAYOUT_TYPE), start, end - start);
+			return new LayoutElement(DEFAULT_LAYOUT_TYPE, start, end - start);
 		}
 		#endregion
 
@@ -57,7 +57,7 @@ namespace LanveLio.OfficeLink
 		/// Colour value Word uses for automatic colour, which counts as no explicit colour.
 		/// </summary>
 		protected const int AUTO_LITERAL = -16777216;
-		protected const int DEFAULT_LAYOUT_TYPE = -1;
+		protected const LayoutType DEFAULT_LAYOUT_TYPE = LayoutType.None;
 
 		protected bool undefined;
 		protected bool isTrue;
@@ -584,8 +584,8 @@ namespace LanveLio.OfficeLink
 			// pieces collapses into one range.
 			for (int i = ranges.Count; i > 1; i-- )
 			{
-				ScanRange sr1 = (ScanRange)ranges[i-2];
-				ScanRange sr2 = (ScanRange)ranges[i-1];
+				ScanRange sr1 = ranges[i-2];
+				ScanRange sr2 = ranges[i-1];
 				// Merges only touching pieces with equal values, e.g. 10-14 and 14-17 that are
 				// both bold become 10-17. A gap or a different colour keeps them apart.
 				if (sr1.End == sr2.Start && sr1.Value.CompareTo(sr2.Value) == 0)
@@ -610,8 +610,8 @@ namespace LanveLio.OfficeLink
 				done = true;
 				for (; first < last - 1; first++)
 				{
-					ScanRange sr1 = (ScanRange)ranges[first];
-					ScanRange sr2 = (ScanRange)ranges[first + 1];
+					ScanRange sr1 = ranges[first];
+					ScanRange sr2 = ranges[first + 1];
 					if (sr1.Start > sr2.Start)
 					{
 						ranges[first] = sr2;

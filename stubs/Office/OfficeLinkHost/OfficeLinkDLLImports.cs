@@ -10,9 +10,9 @@ namespace LanveLio.OfficeLink
             return global::WindowsHost.Desktop.FindWindow(className, windowName);
         }
 
-        public static void SetForegroundWindow(int handler)
+        public static void SetForegroundWindow(int handle)
         {
-            global::WindowsHost.Desktop.SetForegroundWindow(handler);
+            global::WindowsHost.Desktop.SetForegroundWindow(handle);
         }
     }
 }
