@@ -14,8 +14,8 @@ using W = Microsoft.Office.Interop.Word;
 namespace LanveLio.Tests
 {
     /// <summary>
-    /// Jobs 13-21 and 23: the main window's tools, help, licence dialogs and exit, behind the
-    /// licence wall (English to German), driven through its menus and dialogs as a user drives them.
+    /// The main window's tools, help, licence dialogs and exit, behind the licence wall (English to
+    /// German), driven through its menus and dialogs as a user drives them.
     /// </summary>
     public class MainWindowDialogTests : IDisposable
     {
@@ -63,7 +63,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job13_SupplementsAreLockedAndTheSwitchesApply()
+        public void SupplementsAreLockedAndTheSwitchesApply()
         {
             bool[] enabled = null;
             var shown = Program.WithDialogs(() => Click(form, "dictionariesMenuItem"), d =>
@@ -91,7 +91,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job14_SettingsSwitchTheScreenLanguageAndApply()
+        public void SettingsSwitchTheScreenLanguageAndApply()
         {
             TabPage firstTab = null;
             var shown = Program.WithDialogs(() => Click(form, "settingsWindowMenuItem"), d =>
@@ -120,7 +120,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job15_ReadingScreenTooltipAndFullSearch()
+        public void ReadingScreenTooltipAndFullSearch()
         {
             Click(form, "readingScreenMenuItem");
             ReadingScreenForm reading = Get<ReadingScreenForm>("readingScreenForm");
@@ -149,7 +149,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job16_SendToInternetOpensTheChannelAddress()
+        public void SendToInternetOpensTheChannelAddress()
         {
             // Nothing selected: nothing is opened.
             Click(form, "sendToInternet1Button");
@@ -176,7 +176,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job17_WordSelectionIsLookedUpAndTranslationsSentToWord()
+        public void WordSelectionIsLookedUpAndTranslationsSentToWord()
         {
             object missing = Type.Missing;
             W.Application word = new W.ApplicationClass();
@@ -218,7 +218,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job18_HelpFilesAreLookedForNextToTheProgram()
+        public void HelpFilesAreLookedForNextToTheProgram()
         {
             // F1. The program here is the test host, whose folder holds no help file; the
             // English.chm shipped in the working directory is not the program's.
@@ -238,7 +238,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job19_AboutShowsVersionAndExpiryAndRemindsLater()
+        public void AboutShowsVersionAndExpiryAndRemindsLater()
         {
             string version = null, expiry = null;
             bool remindBefore = false, remindAfter = true;
@@ -261,7 +261,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job20_GetLicensesSendsTheOrderAndFetchesNone()
+        public void GetLicensesSendsTheOrderAndFetchesNone()
         {
             var shown = Program.WithDialogs(() =>
             {
@@ -278,7 +278,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job21_ShopNeedsAConnection()
+        public void ShopNeedsAConnection()
         {
             Assert.Empty(Program.WithDialogs(() => Click(form, "shopToolStripMenuItem")));
             using (PurchaseForm purchase = new PurchaseForm())
@@ -375,7 +375,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job23_ExitSavesTheSettingsAndEnds()
+        public void ExitSavesTheSettingsAndEnds()
         {
             form.Size = new System.Drawing.Size(800, 600);
             Click(form, "exitMenuItem");

@@ -9,8 +9,8 @@ using Xunit;
 namespace LanveLio.Tests
 {
     /// <summary>
-    /// Jobs 2-12: the main window behind the licence wall (English to German unless said), driven
-    /// through its controls as a user drives them.
+    /// The main window behind the licence wall (English to German unless said), driven through its
+    /// controls as a user drives them.
     /// </summary>
     public class MainWindowTests : IDisposable
     {
@@ -75,7 +75,7 @@ namespace LanveLio.Tests
         string Counter { get { return Get<ComboBox>("conceptComboBox").Text; } }
 
         [Fact]
-        public void Job02_LookUpAWord()
+        public void LookUpAWord()
         {
             Open();
             Enter("xyzzy");
@@ -94,7 +94,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job03_NeighbouringEntries()
+        public void NeighbouringEntries()
         {
             Open();
             Get<TextBox>("inputTextBox").Text = "ban";
@@ -110,7 +110,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job04_FormRecognitionAndExpressions()
+        public void FormRecognitionAndExpressions()
         {
             Open();
             Click("formRecCheckBox");
@@ -126,7 +126,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job05_BrowseConcepts()
+        public void BrowseConcepts()
         {
             Open();
             Enter("bank");
@@ -150,7 +150,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job06_ThesaurusView()
+        public void ThesaurusView()
         {
             Open();
             Enter("bank");
@@ -166,7 +166,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job07_DetailedView()
+        public void DetailedView()
         {
             Open();
             Enter("bank");
@@ -182,7 +182,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job08_MorphologyWindow()
+        public void MorphologyWindow()
         {
             Open();
             Euroglot.Euroglot.Configuration.PopupMorph = true;
@@ -204,7 +204,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job09_Pronunciation()
+        public void Pronunciation()
         {
             Open();
             Enter("bank");
@@ -218,7 +218,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job10_Languages()
+        public void Languages()
         {
             Open();
             Assert.Empty(Get<ComboBox>("sourceComboBox").Items);
@@ -237,7 +237,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job11_History()
+        public void History()
         {
             Open();
             Enter("bank");
@@ -260,7 +260,7 @@ namespace LanveLio.Tests
         }
 
         [Fact]
-        public void Job12_CopyPasteClear()
+        public void CopyPasteClear()
         {
             Open();
             Enter("bank");
