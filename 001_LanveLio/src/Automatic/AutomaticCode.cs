@@ -106,7 +106,7 @@ namespace LanveLio.Automatic
             //async, initialise applicationSpecificResources
             initTimer = new System.Windows.Forms.Timer();
             initTimer.Interval = 250;
-            initTimer.Tick += new EventHandler(t_Tick);
+            initTimer.Tick += new EventHandler(initTimer_Tick);
 
             initADBWorker = new BackgroundWorker();
             initADBWorker.DoWork += new DoWorkEventHandler(initADBWorker_DoWork);
@@ -427,7 +427,7 @@ namespace LanveLio.Automatic
             return lines;
         }
 
-        private void t_Tick(object sender, EventArgs e)
+        private void initTimer_Tick(object sender, EventArgs e)
         {
             OnMessage(String.Format("Total read lines: {0}. Total read rules: {1}.", automaticLibrary.GetTotalReadLines(), automaticLibrary.GetTotalReadRules()));
         }
@@ -1005,12 +1005,7 @@ namespace LanveLio.Automatic
 
         public bool RulesAreLoaded
         {
-            get
-            {
-                bool tmp = false;
-                tmp = rulesAreLoaded;
-                return tmp;
-            }
+            get { return rulesAreLoaded; }
         }
 
         public Sentence GetSentence(int sentenceNr)

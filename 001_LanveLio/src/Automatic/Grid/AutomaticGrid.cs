@@ -112,8 +112,7 @@ namespace LanveLio.Automatic.Grid
 		{
 			// The data is wrapped in a UI object before it reaches the content. The GridData
 			// setter hands data over unwrapped.
-			AutomaticGridContentDataUI g2 = new AutomaticGridContentDataUI (g);
-			content.GridData = g2;
+			content.GridData = new AutomaticGridContentDataUI (g);
 		}
 
 		#endregion
@@ -343,12 +342,12 @@ namespace LanveLio.Automatic.Grid
 		
 		public void ScrollSelectionTo(int selectionHeight)
 		{
-			int extraSelectionHeight = content.SelectionHeight;
-			if (selectionHeight != extraSelectionHeight)
+			int currentSelectionHeight = content.SelectionHeight;
+			if (selectionHeight != currentSelectionHeight)
 			{
 				// Moves the view by the change in selection height so the selection keeps its
 				// place on screen. Nothing happens when the heights already match.
-				VScrollPosition -= selectionHeight - extraSelectionHeight;
+				VScrollPosition -= selectionHeight - currentSelectionHeight;
 			}
 		}
 

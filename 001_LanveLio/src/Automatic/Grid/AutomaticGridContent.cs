@@ -392,7 +392,7 @@ namespace LanveLio.Automatic.Grid {
         /// </summary>
         private AutomaticLineUI EmptyLine(Graphics g) {
             AutomaticLineUI line = new AutomaticLineUI();
-            AutomaticWordUI word = new AutomaticWordUI(" ", (LayoutList)null, (IAutomaticSegment)null);
+            AutomaticWordUI word = new AutomaticWordUI(" ", null, null);
             line.Add(word);
             line.MeasureContents(g, Font);
             return line;
@@ -932,7 +932,7 @@ namespace LanveLio.Automatic.Grid {
                         break;
                 }
                 Point offset = ScrollOffset;
-                bounds.Offset(-offset.X, -ScrollOffset.Y);
+                bounds.Offset(-offset.X, -offset.Y);
                 bounds.Inflate(1, 1);
                 using (Brush boundsColor = new LinearGradientBrush(bounds, boundsColorBegin, boundsColorEnd, LinearGradientMode.Vertical)) {
                     g.FillRectangle(boundsColor, System.Drawing.Rectangle.Round(bounds));
@@ -1026,8 +1026,7 @@ namespace LanveLio.Automatic.Grid {
                 if (stringPos != selectedSentence) {
                     selectedSentence = stringPos;
                     OnSentenceChanged();
-                    AutomaticWordData wd = value[0];
-                    OnWordSelectionChanged(wd);
+                    OnWordSelectionChanged(value[0]);
                     this.Invalidate();
                 }
             }
