@@ -223,10 +223,6 @@ namespace LanveLio.Euroglot.EuroglotGrid
 
                     SetGridObjectBounds(horizontalPosition, rRow, graph, newRow[currentItem]);
 
-                    var rectangle =
-                        newRow[currentItem].Bounds;
-                    newRow[currentItem].Bounds = rectangle;
-
                     horizontalPosition +=
                         newRow[currentItem].Bounds.Width;
 
@@ -247,11 +243,11 @@ namespace LanveLio.Euroglot.EuroglotGrid
 
                 // The last object's right edge sets the grid's content width, and the widest row
                 // wins.
-                var abX = (int) newRow[newRow.Length - 1].Bounds.Right;
+                var rowRight = (int) newRow[newRow.Length - 1].Bounds.Right;
 
-                if (abX > maxRight)
+                if (rowRight > maxRight)
                 {
-                    maxRight = abX;
+                    maxRight = rowRight;
                 }
 
                 verticalPosition += RowHeight;

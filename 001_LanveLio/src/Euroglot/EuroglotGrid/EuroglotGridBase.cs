@@ -105,7 +105,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
         
         public void DeselectAll()
         {
-            Rows.CurrentIndex = -1;
+            Rows.CurrentIndex = RowNotSelected;
             foreach (GridRow row in this.Rows)
                 row.CurrentIndex = 0;
             this.Refresh();
@@ -161,7 +161,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
                 if (this.Rows != null && this.Rows.CurrentIndex != value)
                 {
                     Rows.CurrentIndex = value;
-                    if (Rows.CurrentIndex != -1)
+                    if (Rows.CurrentIndex != RowNotSelected)
                         ScrollIntoView(CurrentRow.CurrentObject);
                     OnSelectionChanged();
                     Invalidate();
@@ -419,7 +419,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
             // Scroll offsets are negative, so negating them gives the visible content rectangle in
             // grid coordinates.
             leftView = -scrollPos.X;
-            topView = -this.ScrollPosition.Y;
+            topView = -scrollPos.Y;
             rightView = leftView + this.GridAreaSize.Width;
             bottomView = topView + this.GridAreaSize.Height;
             xScroll = leftView;
@@ -582,7 +582,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
                 // Mouse coordinates are converted from screen to grid space by removing the
                 // negative scroll offset.
                 p.Offset(-pScr.X,
-                    -this.ScrollPosition.Y);
+                    -pScr.Y);
                                     
                 int iRow;
                 iRow = this.GetIndexByY(p.Y);

@@ -15,7 +15,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
 
         public GridRows()
         {
-            currentIndex = -1;
+            currentIndex = ROW_NOT_SELECTED;
             currentIndexes = null;
         }
 
@@ -55,7 +55,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
         {
             // The first index added when nothing is selected becomes a plain single selection with
             // no list.
-            if (currentIndexes == null && currentIndex == -1)
+            if (currentIndexes == null && currentIndex == ROW_NOT_SELECTED)
             {
                 SetCurrentIndex(index);
                 return;
@@ -144,7 +144,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
         {
             // Without a multi-selection list the single current row, if any, is the selection.
             if (currentIndexes == null)
-                return currentIndex == -1 ? new int[0] : new int[] { currentIndex };
+                return currentIndex == ROW_NOT_SELECTED ? new int[0] : new int[] { currentIndex };
             return currentIndexes.ToArray();
         }
 
@@ -182,7 +182,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
         {
             // Only -1 means no current row; other stale indexes after rows are removed make GetRow
             // throw.
-            if (currentIndex == -1)
+            if (currentIndex == ROW_NOT_SELECTED)
             {
                 return null;
             }
@@ -195,7 +195,7 @@ namespace LanveLio.Euroglot.EuroglotGrid
         /// <param name="row"></param>
         private void SetCurrentRow(GridRow row)
         {
-            if (currentIndex != -1)
+            if (currentIndex != ROW_NOT_SELECTED)
                 SetRow(currentIndex, row);
         }
 

@@ -160,7 +160,6 @@ namespace LanveLio.Euroglot.EuroglotGrid
 			int sectionCount=0;
 			int rowCount;
 			float currentHOffset, currentVPosition;
-			RectangleF currentBounds;
 			MorphGridObject mytempObject;
 			foreach (GridRow myRow in Rows)
 			{				
@@ -193,8 +192,6 @@ namespace LanveLio.Euroglot.EuroglotGrid
 				{
 					tempDisplayRow.Add(myRow[i]);
 					SetGridObjectBounds(currentHOffset, currentVPosition, myG, tempDisplayRow[rowCount]);						
-					currentBounds = tempDisplayRow[rowCount].Bounds;
-					tempDisplayRow[rowCount].Bounds = currentBounds;
 					currentHOffset += (tempDisplayRow[rowCount].Bounds.Width+SpaceWidth);
 					rowCount++;
 				}

@@ -279,10 +279,6 @@ namespace LanveLio.Euroglot.EuroglotGrid
                     newrow.Add(row[g]);
                     SetGridObjectBounds(posx, ty, graph, newrow[count]);
 
-                    // set the bounds of the gridobject exactly as texwidth is defined
-                    RectangleF r = newrow[count].Bounds;
-                    newrow[count].Bounds = r;
-
                     posx += newrow[count].Bounds.Width;
 
                     count++;
