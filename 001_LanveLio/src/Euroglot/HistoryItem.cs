@@ -105,7 +105,7 @@ namespace LanveLio.Euroglot
 			int i = -1;
 			for(i=item.InputWords.Length;i>0;i--)
 			{
-				// Strings compare by value here, but line 343 compares LookupItem by reference
+				// Strings compare by value here, but the loop below compares LookupItem by reference
 				// unless that type overloads the operator.
 				if(InputWords[i-1] != item.InputWords[i-1])
 					break;

@@ -920,9 +920,9 @@ namespace LanveLio.Euroglot
             this.Close();
         }
 		private void historyItem_Click(object sender, EventArgs e) {
-			ToolStripItem historyItem = (ToolStripItem)sender;
-			HistoryItem linkItem = (HistoryItem)historyItem.Tag;
-			HistoryLookup(linkItem);
+			ToolStripItem linkItem = (ToolStripItem)sender;
+			HistoryItem historyItem = (HistoryItem)linkItem.Tag;
+			HistoryLookup(historyItem);
 		}
 
 		private void copyButton_Click(object sender, EventArgs e) {
@@ -1102,7 +1102,7 @@ namespace LanveLio.Euroglot
 			if ((currentHistory + 1) >= lookupHistory.Count)
 				return;
 
-			HistoryItem item = (HistoryItem)lookupHistory[currentHistory + 1];
+			HistoryItem item = lookupHistory[currentHistory + 1];
 			HistoryLookup(item);
 		}
 
@@ -1110,7 +1110,7 @@ namespace LanveLio.Euroglot
 			if (currentHistory == 0)
 				return;
 
-			HistoryItem item = (HistoryItem)lookupHistory[currentHistory - 1];
+			HistoryItem item = lookupHistory[currentHistory - 1];
 			HistoryLookup(item);
 		}
 

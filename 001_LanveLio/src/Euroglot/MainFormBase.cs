@@ -22,9 +22,9 @@ namespace LanveLio.Euroglot
 			int nrOfLemmas = lemmas.Length;
 			LookupItem[] items = new LookupItem[nrOfLemmas];
 			for (int i = 0; i < nrOfLemmas; i++) {
-				// WordTypeID 99 is used for every item built from a bare lemma. The same value
+				// anything_id is used for every item built from a bare lemma. The same type
 				// marks the unmodified lookups in the worker.
-				items[i] = new LookupItem(lemmas[i], (WordTypeID)99);
+				items[i] = new LookupItem(lemmas[i], WordTypeID.anything_id);
 			}
 			return items;
 		}
@@ -607,8 +607,8 @@ namespace LanveLio.Euroglot
         }
         
 		/// <summary>
-		/// The ordering is fixed by the shown code: the combo box, the config and the library are
-		/// updated before the event is raised, so handlers see the new language everywhere.
+		/// The order matters: the combo box, the config and the library are updated before the
+		/// event is raised, so handlers see the new language everywhere.
 		/// </summary>
 		public void SetSourceLanguage(int lang) {
             sourceComboBox.Text = LanguageCaptions[lang];
@@ -665,7 +665,7 @@ namespace LanveLio.Euroglot
 		protected void AddHistoryItem(HistoryItem item) {
             // first remove if this item has been here before            
 			for (int ix = lookupHistory.Count; ix > 0; ix--) {
-				HistoryItem oldItem = (HistoryItem)lookupHistory[ix - 1];
+				HistoryItem oldItem = lookupHistory[ix - 1];
 				if (oldItem.Match(item)) {
 					lookupHistory.Remove(oldItem);
 				}
@@ -689,15 +689,15 @@ namespace LanveLio.Euroglot
 			forwardDropDownButton.DropDownItems.Clear();
 			for (int ix = currentHistory - 1; ix >= 0; ix--) {
 				ToolStripItem linkItem = new ToolStripMenuItem();
-				linkItem.Text = ((HistoryItem)lookupHistory[ix]).Text;
-				linkItem.Tag = (HistoryItem)lookupHistory[ix];
+				linkItem.Text = lookupHistory[ix].Text;
+				linkItem.Tag = lookupHistory[ix];
 				linkItem.Click += new EventHandler(historyItem_Click);
 				backDropDownButton.DropDownItems.Add(linkItem);
 			}
 			for (int ix = currentHistory + 1; ix <= lookupHistory.Count - 1; ix++) {
 				ToolStripItem linkItem = new ToolStripMenuItem();
-				linkItem.Text = ((HistoryItem)lookupHistory[ix]).Text;
-				linkItem.Tag = (HistoryItem)lookupHistory[ix];
+				linkItem.Text = lookupHistory[ix].Text;
+				linkItem.Tag = lookupHistory[ix];
 				linkItem.Click += new EventHandler(historyItem_Click);
 				forwardDropDownButton.DropDownItems.Add(linkItem);
 			}
@@ -789,7 +789,7 @@ namespace LanveLio.Euroglot
 			if (lookupHistory.Count != 0 && currentAddedToHistory) {
 				// currentHistory must index a valid entry here. currentAddedToHistory is set
 				// before the worker finishes, so the entry may not be in the list yet.
-				HistoryItem item = (HistoryItem)lookupHistory[currentHistory];
+				HistoryItem item = lookupHistory[currentHistory];
 				args = new LookupWorkerArguments(item.InputWords, false, true, allAmbigu, true, item.AmbiguNr);
 			} else if (currentSearchWords != null) {
                 ShowSurroundings(currentSearchWords[0]);
@@ -924,8 +924,6 @@ namespace LanveLio.Euroglot
 				return;
 			}
 			string inputWord = args.inputWord;
-			bool focusInput = args.focusInput;
-			bool addHistory = args.addHistory;
 			bool allAmbigu = args.allAmbigu;
 			if (allAmbigu) {
 				args.ambiguBuf = new Ambigu();
@@ -941,9 +939,9 @@ namespace LanveLio.Euroglot
 			if (allAmbigu) {
 				List<LookupItem> items = new List<LookupItem>();
 				// The word as typed goes first, so it comes before the ambiguity candidates.
-				// WordTypeID 99 is the same type that ToLookupItems uses.
+				// anything_id is the same type that ToLookupItems uses.
 				if (args.ambiguBuf.UnmodifiedLookup) {
-					items.Add(new LookupItem(args.inputWord, (WordTypeID)99));
+					items.Add(new LookupItem(args.inputWord, WordTypeID.anything_id));
 				}
 				items.AddRange(args.ambiguBuf.Items);
 				if (items.Count <= 0) {
@@ -954,7 +952,7 @@ namespace LanveLio.Euroglot
 			} else {
 				// Without ambiguity expansion the word is looked up directly. lookupItems is still
 				// filled so that the history entry records what was searched.
-				WordTypeID searchType = (WordTypeID)99;
+				WordTypeID searchType = WordTypeID.anything_id;
 				string[] lemmas = { inputWord };
 				args.lookupItems = ToLookupItems(lemmas);
 				args.lookupData = library.Lookup(inputWord, searchType, activedbs);
@@ -968,8 +966,6 @@ namespace LanveLio.Euroglot
 				return;
 			}
 			string[] inputWords = args.inputWords;
-			bool focusInput = args.focusInput;
-			bool addHistory = args.addHistory;
 			bool allAmbigu = args.allAmbigu;
 			if (allAmbigu) {
 				List<LookupItem> items = new List<LookupItem>();
@@ -1071,17 +1067,17 @@ namespace LanveLio.Euroglot
 				if (leftFocus == -1) {
 					// The overview has one row per concept, so the focus comes from the first word
 					// of row Concept. Row 0 would be wrong unless Concept is 0.
-					leftFocus = ((WordRow)overview.Source[Concept])[0].FocusNumber;
+					leftFocus = overview.Source[Concept][0].FocusNumber;
 				}
-				rightFocus = ((WordRow)overview.Target[Concept])[0].FocusNumber;
+				rightFocus = overview.Target[Concept][0].FocusNumber;
 			} else {
 				overview = library.GetThesaurus(currentLookupData, Concept, leftFocus, rightFocus);
 				if (leftFocus == -1) {
 					// The thesaurus view holds only the rows of the current concept, so its first
 					// row is used here, unlike the overview.
-					leftFocus = ((WordRow)overview.Source[0])[0].FocusNumber;
+					leftFocus = overview.Source[0][0].FocusNumber;
 				}
-				rightFocus = ((WordRow)overview.Target[0])[0].FocusNumber;
+				rightFocus = overview.Target[0][0].FocusNumber;
 			}
 			// The detailed row is computed before the overview fills the grids, using the focus
 			// numbers just derived.

@@ -222,7 +222,7 @@ namespace LanveLio.Euroglot
 				surroundingsComboBox.Items.Add(w.Text);
 			}
 			// select the center word
-			surroundingsComboBox.Text = buf[(int)buf.CenterWord].Text;
+			surroundingsComboBox.Text = buf[buf.CenterWord].Text;
 			surroundingsComboBox.EndUpdate();
 		}
 			
@@ -236,7 +236,7 @@ namespace LanveLio.Euroglot
 				
 				// do not show if one of the search words
 				// is part of the translations
-				bool samesies=false;
+				bool searchWordFound=false;
 				string lemma;
 				foreach (LookupItem item in morphWordsList)
 				{
@@ -247,15 +247,15 @@ namespace LanveLio.Euroglot
 					{
 						if (text==lemma)
 						{
-							samesies=true;
+							searchWordFound=true;
 							break;
 						}
 					}
 				}
 				// The recognised forms are those of a source word, so the source word's window
 				// (morphForm) is the one to show, also when a translation was active.
-				if (samesies==false) ActiveGrid=MainFormGrid.Left;
-				if (samesies==false && HasMorphology())
+				if (searchWordFound==false) ActiveGrid=MainFormGrid.Left;
+				if (searchWordFound==false && HasMorphology())
 				{
 					ShowMorphology();
 					// update the morphology, as there may already be a cached copy of the morphology;
@@ -530,10 +530,10 @@ namespace LanveLio.Euroglot
 				string selectedWord=ambiguComboBox.Text;
 				// Strips the " (lemma)" suffix added in ShowAmbigu, cutting at the first " (":
 				// "walks (walk)" becomes "walks".
-				int concept=selectedWord.IndexOf(" (");
-				if (concept!=-1)
+				int suffixPos=selectedWord.IndexOf(" (");
+				if (suffixPos!=-1)
 				{
-					selectedWord=selectedWord.Substring(0, concept);
+					selectedWord=selectedWord.Substring(0, suffixPos);
 				}
 				ShowSurroundings(selectedWord);
 			}

@@ -212,34 +212,34 @@ namespace LanveLio.Euroglot
             this.AcceptButton = this.closeButton;
             this.CancelButton = this.closeButton;
 
-            Point Location;
+            Point location;
             if (second)
             {
-                Location = config.SecondMorphFormLocation;
+                location = config.SecondMorphFormLocation;
             }
             else
             {
-                Location = config.MorphFormLocation;
+                location = config.MorphFormLocation;
             }
             // A stored (0,0) location or size means nothing saved yet, so designer defaults stay.
-            if (Location != new Point(0, 0))
+            if (location != new Point(0, 0))
             {
                 StartPosition = FormStartPosition.Manual;
-                this.Location = Location;
+                this.Location = location;
             }
 
-            Size Size;
+            Size size;
             if (second)
             {
-                Size = config.SecondMorphFormSize;
+                size = config.SecondMorphFormSize;
             }
             else
             {
-                Size = config.MorphFormSize;
+                size = config.MorphFormSize;
             }
-            if (Size != new Size(0, 0))
+            if (size != new Size(0, 0))
             {
-                this.Size = Size;
+                this.Size = size;
             }
             speakButton.Enabled = false;
             speakButton.Visible = false;
