@@ -519,8 +519,7 @@ namespace LanveLio.Euroglot
 			// configuration by SaveSettings.
 			DialogResult result = this.defaultTranslationsLocationFileDialog.ShowDialog();
 			if(result == DialogResult.OK) {
-				string path = this.defaultTranslationsLocationFileDialog.FileName;
-				this.defaultTranslationsLocationPath = path;
+				this.defaultTranslationsLocationPath = this.defaultTranslationsLocationFileDialog.FileName;
 				this.defaultTranslationsPathLabel.Text = Euroglot.GetFileName(this.defaultTranslationsLocationPath);
 			}
 		}

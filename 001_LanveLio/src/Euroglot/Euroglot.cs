@@ -69,8 +69,7 @@ namespace LanveLio.Euroglot
 		{
 			// With no backslash, LastIndexOf returns -1, so the whole string is returned.
 			int lastSlashPos = dictPathName.LastIndexOf("\\");
-			string returnName = dictPathName.Substring(lastSlashPos + 1);
-			return returnName;
+			return dictPathName.Substring(lastSlashPos + 1);
 
 		}
 

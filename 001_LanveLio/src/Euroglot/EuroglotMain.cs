@@ -157,8 +157,7 @@ namespace LanveLio.Euroglot
 			try
 			{
 				string path = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
-				System.Reflection.Assembly asm2 = System.Reflection.Assembly.LoadFrom(path + @"\" + subargs[0] + ".dll");
-				return asm2;
+				return System.Reflection.Assembly.LoadFrom(path + @"\" + subargs[0] + ".dll");
 			}
 			catch(Exception ex)
 			{

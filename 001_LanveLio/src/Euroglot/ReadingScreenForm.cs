@@ -488,15 +488,14 @@ namespace LanveLio.Euroglot
                                     }
                                 }
                                 // The separator goes before every translation except the first.
-                                // Despite its name, the flag is true only before the first item.
-                                bool addComma = true;
+                                bool firstTranslation = true;
                                 foreach (string expTran in expressionTranslations)
                                 {
-                                    if (!addComma)
+                                    if (!firstTranslation)
                                     {
                                         args.lookupResult += ", ";
                                     }
-                                    addComma = false;
+                                    firstTranslation = false;
                                     args.lookupResult += expTran;
                                 }
                                 args.lookupResult += "\n";
@@ -680,9 +679,9 @@ namespace LanveLio.Euroglot
 
         private void readingScreenTextBox_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyValue 17 is the Ctrl key. The flag stops auto-repeated KeyDown events from
-            // raising suspendTranslations more than once while Ctrl is held.
-            if ((e.KeyValue == 17) && (!controlKeyPressed))
+            // The flag stops auto-repeated KeyDown events from raising suspendTranslations more
+            // than once while Ctrl is held.
+            if ((e.KeyValue == (int)Keys.ControlKey) && (!controlKeyPressed))
             {
                 controlKeyPressed = true;
                 suspendTranslations++;
@@ -691,7 +690,7 @@ namespace LanveLio.Euroglot
 
         private void readingScreenTextBox_KeyUp(object sender, KeyEventArgs e)
         {
-            if ((e.KeyValue == 17) && (controlKeyPressed))
+            if ((e.KeyValue == (int)Keys.ControlKey) && (controlKeyPressed))
             {
                 controlKeyPressed = false;
                 suspendTranslations--;

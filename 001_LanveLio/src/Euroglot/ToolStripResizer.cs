@@ -93,9 +93,9 @@ namespace LanveLio.Euroglot
             strip.ImageScalingSize = newSize;
             // We only need to adjust the strip's height, and form herself
             {
-                Size zipper = strip.Size;
-                zipper.Height = newSize.Height;
-                strip.Size = zipper;
+                Size stripSize = strip.Size;
+                stripSize.Height = newSize.Height;
+                strip.Size = stripSize;
                 strip.Refresh();
             }
         }
